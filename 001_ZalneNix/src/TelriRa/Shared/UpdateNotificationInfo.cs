@@ -1,0 +1,11 @@
+using Android.OS;
+namespace TelriRa.Shared{
+	/// <summary>
+	/// Pairs a notification id with the user it belongs to.
+	/// </summary>
+	public class UpdateNotificationInfo
+	{
+		public string notificationId { get; set; }
+		public string userId { get; set; }
+	}
+}

@@ -1,0 +1,9 @@
+namespace ZalneNix
+{
+    public enum BuildType
+    {
+        QA = 0,
+        PROD = 1,
+        INT = 2
+    }
+}

@@ -1,0 +1,108 @@
+using System;
+using System.Linq;
+using ZalneNix.Shared.Processor.ApiCall;
+
+namespace ZalneNix.Shared
+{
+    /// <summary>
+    /// Lazily created singleton; the null check is not locked, so two threads on first use can each
+    /// create an instance.
+    /// </summary>
+    public class DeviceUtility
+    {
+        private static DeviceUtility _instance;
+        public static DeviceUtility Instance
+        {
+            get
+            {
+                if (_instance == null)
+                {
+                    _instance = new DeviceUtility();
+                }
+                return _instance;
+            }
+        }
+
+        /// <summary>
+        /// Expects six '|' separated fields: enabled flag, critical flag, version, then three
+        /// fields not read here. Any parse failure yields None rather than an exception.
+        /// </summary>
+        public UpdateType GetUpdateInformation(string result, string currentVersion)
+        {
+            try
+            {
+                if (string.IsNullOrEmpty(result))
+                {
+                    return UpdateType.None;
+                }
+
+                var arrayStr = result.Split("|");
+
+                if(arrayStr.Length != 6)
+                {
+                    return UpdateType.None;
+                }
+
+                string isUpdateIsEnabled = string.Empty;
+                string isCritical = string.Empty;
+                string appVersion = string.Empty;
+
+                isUpdateIsEnabled = arrayStr[0];
+                isCritical = arrayStr[1];
+                appVersion = arrayStr[2];
+
+                // "on"/"off" are mapped to "true"/"false" so Convert.ToBoolean accepts either
+                // form, case-insensitively.
+                var isEnabled = Convert.ToBoolean(isUpdateIsEnabled.ToLower().Replace("off", "false").Replace("on", "true"));
+                var isCriticalUpdate = Convert.ToBoolean(isCritical.ToLower().Replace("off", "false").Replace("on", "true"));
+
+                if (!isEnabled)
+                    return UpdateType.None;
+
+                var current = currentVersion.Split(".");
+                var recent = appVersion.Split(".");
+
+                // An empty version field means no update, even when updates are enabled.
+                if (string.IsNullOrEmpty(appVersion))
+                {
+                    return UpdateType.None;
+                }
+
+                // The first two parts are compared as one decimal, so "1.10" reads as 1.1 and
+                // ranks below "1.9" (1.9). Parsing follows the current culture's decimal
+                // separator; a failed parse falls to the catch and returns None.
+                var current2 = Convert.ToDouble(string.Join(".", current.Take(2)));
+                var recent2 = Convert.ToDouble(string.Join(".", recent.Take(2)));
+
+                if (current2 < recent2)
+                {
+                    if (isCriticalUpdate)
+                        return UpdateType.Critical;
+                    else
+                        return UpdateType.NonCritical;
+                }
+
+                else if (current2.Equals(recent2))
+                {
+                    // With equal major.minor, the third part decides; a missing one counts as 0,
+                    // so "2.3" equals "2.3.0".
+                    var currentLastDecimal = current.Length > 2 ? Convert.ToInt32(current[2]) : 0;
+                    var recentLastDecimal = recent.Length > 2 ? Convert.ToInt32(recent[2]) : 0;
+
+                    if (currentLastDecimal < recentLastDecimal)
+                    {
+                        if (isCriticalUpdate)
+                            return UpdateType.Critical;
+                        else
+                            return UpdateType.NonCritical;
+                    }
+                }
+                return UpdateType.None;
+            }
+            catch (Exception)
+            {
+                return UpdateType.None;
+            }
+        }
+    }
+}
