@@ -1,4 +1,3 @@
-using Android.OS;
 namespace TelriRa.Shared{
 	/// <summary>
 	/// Pairs a notification id with the user it belongs to.

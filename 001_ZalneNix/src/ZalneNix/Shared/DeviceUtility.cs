@@ -1,6 +1,5 @@
 using System;
 using System.Linq;
-using ZalneNix.Shared.Processor.ApiCall;
 
 namespace ZalneNix.Shared
 {

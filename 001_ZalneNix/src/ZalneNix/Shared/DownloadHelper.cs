@@ -67,6 +67,7 @@ namespace ZalneNix.Shared
             try
             {
                 DownloadPath = downloadPath;
+                ReportProgress = progressReporter;
                 var webClient = new WebClient();
                 Url = urlToDownload;
 
