@@ -1,5 +1,4 @@
 using System;
-using EvsanixBarcodePicker.Android;
 using EvsanixBarcodePicker.Android.Recognition;
 using Android.Runtime;
 

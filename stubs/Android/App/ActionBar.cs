@@ -1,0 +1,38 @@
+// Stand-in for android.app.ActionBar (Android.App.ActionBar of Mono.Android): the bar at the top of an
+// activity's window; its custom view (a layout of the app) is part of the window's views.
+using Android.Content;
+using Stubs;
+
+namespace Android.App
+{
+    public class ActionBar : Java.Lang.Object
+    {
+        readonly Activity activity;
+        bool showHome = true, showTitle = true, showCustom;
+
+        internal ActionBar(Activity activity)
+        {
+            this.activity = activity;
+        }
+
+        public void SetDisplayShowHomeEnabled(bool showHome)
+        {
+            this.showHome = showHome;
+        }
+
+        public void SetDisplayShowTitleEnabled(bool showTitle)
+        {
+            this.showTitle = showTitle;
+        }
+
+        public void SetDisplayShowCustomEnabled(bool showCustom)
+        {
+            this.showCustom = showCustom;
+        }
+
+        public void SetCustomView(int resId)
+        {
+            activity.Window.SetActionBarView(Device.Inflate(activity, resId));
+        }
+    }
+}

@@ -1,0 +1,44 @@
+// Stand-in for android.graphics.Typeface (Android.Graphics of Mono.Android): a font, loaded from a font file
+// among the app's assets, and its style.
+using System.IO;
+using Android.Content.Res;
+
+namespace Android.Graphics
+{
+    public class Typeface : Java.Lang.Object
+    {
+        readonly byte[] font;
+
+        internal Typeface(byte[] font, TypefaceStyle style)
+        {
+            this.font = font;
+            Style = style;
+        }
+
+        public TypefaceStyle Style { get; }
+
+        /// <summary>The font of the asset file; a missing or empty file is no font.</summary>
+        public static Typeface CreateFromAsset(AssetManager mgr, string path)
+        {
+            string file = mgr.PathOf(path);
+            byte[] font = File.Exists(file) ? File.ReadAllBytes(file) : null;
+            if (font == null || font.Length == 0)
+                throw new Java.Lang.RuntimeException("Font asset not found " + path);
+            return new Typeface(font, TypefaceStyle.Normal);
+        }
+
+        /// <summary>The same font in another style.</summary>
+        internal Typeface WithStyle(TypefaceStyle style)
+        {
+            return style == Style ? this : new Typeface(font, style);
+        }
+    }
+
+    public enum TypefaceStyle
+    {
+        Normal = 0,
+        Bold = 1,
+        Italic = 2,
+        BoldItalic = 3,
+    }
+}

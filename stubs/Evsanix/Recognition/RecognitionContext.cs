@@ -1,0 +1,15 @@
+// Stand-in for the Java class com.evsanix.recognition.RecognitionContext of the barcode SDK: the recognition
+// context of an app (made from its Android context), which the SDK's engines such as the parser are made in.
+namespace Stubs.Evsanix.Recognition
+{
+    [JavaClass("com/evsanix/recognition/RecognitionContext")]
+    internal class RecognitionContext
+    {
+        public RecognitionContext(Android.Content.Context context)
+        {
+            AppContext = context ?? throw JavaException.NullPointer("context == null");
+        }
+
+        public Android.Content.Context AppContext { get; private set; }
+    }
+}

@@ -1,0 +1,18 @@
+// Stand-in for java.util.Calendar (Java.Util.Calendar of Mono.Android): a calendar set to the current time.
+namespace Java.Util
+{
+    public class Calendar : Java.Lang.Object
+    {
+        Date time;
+
+        Calendar(Date time)
+        {
+            this.time = time;
+        }
+
+        /// <summary>A calendar for the current time in the default time zone.</summary>
+        public static Calendar Instance => new Calendar(new Date());
+
+        public Date Time => time;
+    }
+}
