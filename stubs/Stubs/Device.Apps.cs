@@ -199,10 +199,7 @@ namespace Stubs
                 return;
             }
             if (!next.Started)
-            {
-                next.PerformRestart();
                 next.PerformStart();
-            }
             if (!next.Resumed)
                 next.PerformResume();
         }
@@ -232,10 +229,7 @@ namespace Stubs
             if (top != null && !top.Resumed && !top.Finishing)
             {
                 if (!top.Started)
-                {
-                    top.PerformRestart();
                     top.PerformStart();
-                }
                 top.PerformResume();
             }
         }
@@ -257,7 +251,7 @@ namespace Stubs
         /// <summary>The device's other apps and the intents each handles.</summary>
         static readonly OutsideApp[] OutsideApps =
         {
-            new OutsideApp { Label = "store", Package = "com.android.vending", Activity = "com.android.vending.AssetBrowserActivity", Handles = IsStoreLink },
+            new OutsideApp { Label = "store", Package = "com.android.store", Activity = "com.android.store.DetailsActivity", Handles = IsStoreLink },
             new OutsideApp { Label = "browser", Package = "com.android.browser", Activity = "com.android.browser.BrowserActivity", Handles = i => IsView(i, "http", "https") && !IsStoreLink(i) },
             new OutsideApp { Label = "dialer", Package = "com.android.dialer", Activity = "com.android.dialer.DialtactsActivity", Handles = i => i.Action == Intent.ActionDial || IsView(i, "tel") },
             new OutsideApp { Label = "mail", Package = "com.android.email", Activity = "com.android.email.activity.ComposeActivityEmail",
@@ -337,7 +331,7 @@ namespace Stubs
                     case Context.ConnectivityService:
                         service = new Android.Net.ConnectivityManager();
                         break;
-                    case Context.CameraService:
+                    case "camera":
                         service = new Android.Hardware.Camera2.CameraManager();
                         break;
                     default:

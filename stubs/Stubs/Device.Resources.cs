@@ -107,7 +107,7 @@ namespace Stubs
             string value = e.Value.Trim();
             if (value.StartsWith("@color/"))
                 return ColorByName(value.Substring("@color/".Length));
-            return Android.Graphics.Color.ParseColor(value);
+            return Android.Graphics.Color.ParseColor(value).Argb;
         }
 
         /// <summary>An attribute's value: a @string/NAME reference gives that string, anything else is itself.</summary>

@@ -179,17 +179,20 @@ namespace Stubs
         static DateTime lastActivity;
         static int processNumber;
 
+        /// <summary>The process a thread belongs to: set on the UI thread, inherited by the threads and timers the app starts from it.</summary>
+        static readonly AsyncLocal<int> threadProcess = new AsyncLocal<int>();
+
         /// <summary>How long the UI thread must have had nothing to do for WaitIdle to return.</summary>
-        public static TimeSpan QuietMoment = TimeSpan.FromMilliseconds(200);
+        static readonly TimeSpan QuietMoment = TimeSpan.FromMilliseconds(200);
 
         internal static bool OnUiThread => Thread.CurrentThread == uiThread;
 
-        /// <summary>Queues work for the UI thread (dropped when the app's process is not running).</summary>
+        /// <summary>Queues work for the UI thread (dropped when the app's process is not running, or comes from an ended one).</summary>
         public static void Post(Action action)
         {
             lock (queueLock)
             {
-                if (!running)
+                if (!running || threadProcess.Value != 0 && threadProcess.Value != processNumber)
                     return;
                 queue.Enqueue(action);
                 lastActivity = DateTime.UtcNow;
@@ -206,16 +209,17 @@ namespace Stubs
                 Post(action);
         }
 
-        static void Loop()
+        static void Loop(object process)
         {
+            threadProcess.Value = (int)process;
             while (true)
             {
                 Action action;
                 lock (queueLock)
                 {
-                    while (running && queue.Count == 0)
+                    while (running && processNumber == (int)process && queue.Count == 0)
                         Monitor.Wait(queueLock);
-                    if (!running)
+                    if (!running || processNumber != (int)process)
                         return;
                     action = queue.Dequeue();
                     busy = true;
@@ -240,6 +244,8 @@ namespace Stubs
             }
         }
 
+        static bool unhandledHooked;
+
         /// <summary>An exception that escaped a thread of the app: the default handler gets it, else the app crashes.</summary>
         internal static void Uncaught(Exception e)
         {
@@ -253,14 +259,17 @@ namespace Stubs
             KillProcess();
         }
 
-        /// <summary>Returns when the UI thread has nothing queued and nothing was posted for a quiet moment.</summary>
+        /// <summary>
+        /// Returns when the UI thread has nothing queued and nothing was posted for a quiet moment (or the
+        /// process has ended and its last work is done).
+        /// </summary>
         public static void WaitIdle()
         {
             if (OnUiThread)
                 return;
             lock (queueLock)
             {
-                while (running && (busy || queue.Count > 0 || DateTime.UtcNow - lastActivity < QuietMoment))
+                while (busy || running && (queue.Count > 0 || DateTime.UtcNow - lastActivity < QuietMoment))
                     Monitor.Wait(queueLock, 20);
             }
         }
@@ -348,7 +357,16 @@ namespace Stubs
                 running = true;
                 lastActivity = DateTime.UtcNow;
                 uiThread = new Thread(Loop) { IsBackground = true, Name = "main" };
-                uiThread.Start();
+                uiThread.Start(processNumber);
+            }
+            if (!unhandledHooked)
+            {
+                unhandledHooked = true;
+                AppDomain.CurrentDomain.UnhandledException += (sender, e) =>
+                {
+                    if (threadProcess.Value == processNumber && e.ExceptionObject is Exception exception)
+                        Uncaught(exception);
+                };
             }
             Post(() => Launch(link));
             WaitIdle();

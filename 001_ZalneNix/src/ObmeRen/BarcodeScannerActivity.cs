@@ -16,16 +16,12 @@ using Android.Util;
 using Android.Views;
 using Android.Widget;
 using CommonResources;
-using Com.Airship.Mobile;
-using Com.Airship.Mobile.Data;
-using Com.Airship.Mobile.Push;
 using Firebase;
 using Firebase.Analytics;
 using Android.Gms.Vision;
 using Android.Gms.Vision.Barcodes;
 using Java.Lang.Reflect;
 using ZalneNix.droid;
-using Xamarin.Essentials;
 namespace ObmeRen
 {
     /// <summary>

@@ -6,7 +6,6 @@ using Android.Support.V4.Content;
 using Android.Util;
 using AlertDialog = Android.App.AlertDialog;
 using DialogInterface = Android.Content.IDialogInterface;
-using static Android.OS.PowerManager;
 using Xamarin.Essentials;
 namespace ObmeRen
 {

@@ -1,6 +1,5 @@
 // Stand-in for android.app.ActionBar (Android.App.ActionBar of Mono.Android): the bar at the top of an
 // activity's window; its custom view (a layout of the app) is part of the window's views.
-using Android.Content;
 using Stubs;
 
 namespace Android.App

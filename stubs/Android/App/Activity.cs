@@ -53,10 +53,6 @@ namespace Android.App
         {
         }
 
-        protected virtual void OnRestart()
-        {
-        }
-
         protected virtual void OnResume()
         {
         }
@@ -98,7 +94,6 @@ namespace Android.App
         #region Called by the device on the UI thread
         internal void PerformCreate() => OnCreate(null);
         internal void PerformStart() { Started = true; OnStart(); }
-        internal void PerformRestart() => OnRestart();
         internal void PerformResume() { Resumed = true; OnResume(); Window.Show(); }
         internal void PerformPause() { Resumed = false; OnPause(); }
         internal void PerformStop() { Started = false; Window.Hide(); OnStop(); }

@@ -113,7 +113,7 @@ namespace Android.App
             {
                 if (!string.Equals(button.Value.Text, text, StringComparison.OrdinalIgnoreCase))
                     continue;
-                button.Value.Handler?.Invoke(this, new DialogClickEventArgs(button.Key));
+                button.Value.Handler?.Invoke(this, new DialogClickEventArgs());
                 Device.Post(Dismiss);
                 return true;
             }

@@ -13,7 +13,6 @@ namespace Android.Content
     {
         public const string LocationService = "location";
         public const string ConnectivityService = "connectivity";
-        public const string CameraService = "camera";
 
         protected Context()
         {

@@ -1,5 +1,5 @@
 // Stand-in for android.content.IDialogInterface and DialogClickEventArgs (Android.Content of Mono.Android):
-// a dialog, and which of its buttons was pressed (-1 positive, -2 negative).
+// a dialog, and the click on one of its buttons.
 using System;
 
 namespace Android.Content
@@ -10,11 +10,8 @@ namespace Android.Content
 
     public class DialogClickEventArgs : EventArgs
     {
-        public DialogClickEventArgs(int which)
+        internal DialogClickEventArgs()
         {
-            Which = which;
         }
-
-        public int Which { get; }
     }
 }

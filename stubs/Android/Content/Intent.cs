@@ -2,7 +2,6 @@
 // the app by its type, or an action with data for an outside app) and the extras handed over.
 using System;
 using System.Collections.Generic;
-using System.Linq;
 using Android.OS;
 using Uri = Android.Net.Uri;
 
@@ -10,18 +9,18 @@ namespace Android.Content
 {
     public class Intent : Java.Lang.Object, IParcelable
     {
-        public const string ActionMain = "android.intent.action.MAIN";
+        internal const string ActionMain = "android.intent.action.MAIN";
         public const string ActionView = "android.intent.action.VIEW";
         public const string ActionDial = "android.intent.action.DIAL";
         public const string ActionSend = "android.intent.action.SEND";
-        public const string ActionSendto = "android.intent.action.SENDTO";
+        internal const string ActionSendto = "android.intent.action.SENDTO";
         public const string ActionGetContent = "android.intent.action.GET_CONTENT";
-        public const string ActionChooser = "android.intent.action.CHOOSER";
+        internal const string ActionChooser = "android.intent.action.CHOOSER";
         public const string CategoryDefault = "android.intent.category.DEFAULT";
         public const string CategoryBrowsable = "android.intent.category.BROWSABLE";
-        public const string CategoryLauncher = "android.intent.category.LAUNCHER";
-        public const string ExtraIntent = "android.intent.extra.INTENT";
-        public const string ExtraTitle = "android.intent.extra.TITLE";
+        internal const string CategoryLauncher = "android.intent.category.LAUNCHER";
+        internal const string ExtraIntent = "android.intent.extra.INTENT";
+        internal const string ExtraTitle = "android.intent.extra.TITLE";
         public const string ExtraInitialIntents = "android.intent.extra.INITIAL_INTENTS";
         public const string ExtraText = "android.intent.extra.TEXT";
         public const string ExtraSubject = "android.intent.extra.SUBJECT";
@@ -73,9 +72,8 @@ namespace Android.Content
         public Uri Data { get; private set; }
         public string Type { get; private set; }
         public ComponentName Component { get; private set; }
-        public string Package { get; private set; }
-        public ActivityFlags Flags { get; private set; }
-        public ICollection<string> Categories => categories.Count == 0 ? null : categories.ToList();
+        internal string Package { get; private set; }
+        internal ActivityFlags Flags { get; private set; }
 
         /// <summary>A copy of the extras, or null when there are none.</summary>
         public Bundle Extras => extras == null ? null : new Bundle(extras);
@@ -126,7 +124,7 @@ namespace Android.Content
             return this;
         }
 
-        public Intent AddCategory(string category)
+        internal Intent AddCategory(string category)
         {
             categories.Add(category);
             return this;

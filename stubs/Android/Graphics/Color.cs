@@ -13,17 +13,9 @@ namespace Android.Graphics
             this.argb = argb;
         }
 
+        internal int Argb => argb;
+
         public static Color Aqua => new Color(unchecked((int)0xFF00FFFF));
-
-        public int ToArgb()
-        {
-            return argb;
-        }
-
-        public static implicit operator int(Color color)
-        {
-            return color.argb;
-        }
 
         /// <summary>#RRGGBB or #AARRGGBB; anything else is an unknown colour.</summary>
         public static Color ParseColor(string colorString)

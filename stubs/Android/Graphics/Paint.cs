@@ -24,7 +24,7 @@ namespace Android.Graphics
                 this.name = name;
             }
 
-            public static Style Fill { get; } = new Style("FILL");
+            internal static Style Fill { get; } = new Style("FILL");
             public static Style Stroke { get; } = new Style("STROKE");
 
             public override string ToString()

@@ -17,14 +17,13 @@ namespace Android.Graphics
 
         public TypefaceStyle Style { get; }
 
-        /// <summary>The font of the asset file; a missing or empty file is no font.</summary>
+        /// <summary>The font of the asset file; a missing asset throws.</summary>
         public static Typeface CreateFromAsset(AssetManager mgr, string path)
         {
             string file = mgr.PathOf(path);
-            byte[] font = File.Exists(file) ? File.ReadAllBytes(file) : null;
-            if (font == null || font.Length == 0)
+            if (!File.Exists(file))
                 throw new Java.Lang.RuntimeException("Font asset not found " + path);
-            return new Typeface(font, TypefaceStyle.Normal);
+            return new Typeface(File.ReadAllBytes(file), TypefaceStyle.Normal);
         }
 
         /// <summary>The same font in another style.</summary>

@@ -4,15 +4,15 @@ namespace Android.Locations
 {
     public class Location : Java.Lang.Object
     {
-        public Location(string provider)
+        internal Location(string provider)
         {
             Provider = provider;
         }
 
         public string Provider { get; }
 
-        public double Latitude { get; set; }
+        public double Latitude { get; internal set; }
 
-        public double Longitude { get; set; }
+        public double Longitude { get; internal set; }
     }
 }

@@ -9,8 +9,8 @@ namespace Android.Locations
 {
     public class LocationManager : Java.Lang.Object
     {
-        public const string GpsProvider = "gps";
-        public const string NetworkProvider = "network";
+        const string GpsProvider = "gps";
+        const string NetworkProvider = "network";
 
         static readonly (string Name, Accuracy Accuracy, Power Power)[] Providers =
         {

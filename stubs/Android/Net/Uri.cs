@@ -37,7 +37,7 @@ namespace Android.Net
             Path = Decode(query < 0 ? rest : rest.Substring(0, query));
         }
 
-        public string Scheme { get; }
+        internal string Scheme { get; }
         public string Host { get; }
         public string Path { get; }
         internal string SchemeSpecificPart { get; }

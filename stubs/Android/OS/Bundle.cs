@@ -34,7 +34,7 @@ namespace Android.OS
             return map.ContainsKey(key);
         }
 
-        public ICollection<string> KeySet()
+        internal ICollection<string> KeySet()
         {
             return map.Keys.ToList();
         }
@@ -57,11 +57,6 @@ namespace Android.OS
         public void PutStringArrayList(string key, IList<string> value)
         {
             map[key] = value?.ToList();
-        }
-
-        public IList<string> GetStringArrayList(string key)
-        {
-            return Get(key) as IList<string>;
         }
 
         /// <summary>Like Android's: Bundle[{key=value, ...}], lists as [a, b].</summary>

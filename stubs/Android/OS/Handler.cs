@@ -6,11 +6,11 @@ namespace Android.OS
 {
     public class Handler : Java.Lang.Object
     {
-        public virtual void HandleMessage(Message msg)
+        internal virtual void HandleMessage(Message msg)
         {
         }
 
-        public bool SendMessage(Message msg)
+        internal bool SendMessage(Message msg)
         {
             msg.Target = this;
             Device.Post(() => HandleMessage(msg));
@@ -22,7 +22,7 @@ namespace Android.OS
     {
         public Java.Lang.Object Obj { get; set; }
 
-        public Handler Target { get; set; }
+        internal Handler Target { get; set; }
 
         public void SendToTarget()
         {

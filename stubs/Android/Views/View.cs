@@ -16,7 +16,7 @@ namespace Android.Views
 {
     public class View : Java.Lang.Object
     {
-        public const int NoId = -1;
+        internal const int NoId = -1;
 
         ViewStates visibility = ViewStates.Visible;
         IOnTouchListener touchListener;
@@ -82,7 +82,7 @@ namespace Android.Views
         public event EventHandler Click;
 
         /// <summary>Runs the view's click handlers (and its android:onClick method); true when there was one.</summary>
-        public bool PerformClick()
+        internal bool PerformClick()
         {
             bool handled = false;
             if (Click != null)

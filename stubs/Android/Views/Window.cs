@@ -3,7 +3,6 @@
 using System.Linq;
 using Android.Content;
 using Android.Widget;
-using Stubs;
 
 namespace Android.Views
 {

@@ -97,7 +97,7 @@ namespace Android.Webkit
                 Device.Post(() => resultCallback.OnReceiveValue(new Java.Lang.String(result)));
         }
 
-        public bool CanGoBack()
+        internal bool CanGoBack()
         {
             return current > 0;
         }

@@ -4,9 +4,9 @@ namespace Java.IO
 {
     public abstract class Writer : Java.Lang.Object
     {
-        public abstract void Write(string str);
+        internal abstract void Write(string str);
 
-        public virtual void Flush()
+        internal virtual void Flush()
         {
         }
     }
@@ -15,7 +15,7 @@ namespace Java.IO
     {
         readonly System.Text.StringBuilder buffer = new System.Text.StringBuilder();
 
-        public override void Write(string str)
+        internal override void Write(string str)
         {
             buffer.Append(str);
         }
@@ -35,17 +35,17 @@ namespace Java.IO
             this.output = output;
         }
 
-        public override void Write(string str)
+        internal override void Write(string str)
         {
             output.Write(str);
         }
 
-        public void Println(string x)
+        internal void Println(string x)
         {
             output.Write((x ?? "null") + "\n");
         }
 
-        public override void Flush()
+        internal override void Flush()
         {
             output.Flush();
         }

@@ -11,7 +11,7 @@ namespace Java.Lang
             Name = name;
         }
 
-        public string Name { get; }
+        internal string Name { get; }
 
         public static IUncaughtExceptionHandler DefaultUncaughtExceptionHandler
         {
@@ -19,7 +19,7 @@ namespace Java.Lang
             set { defaultUncaughtExceptionHandler = value; }
         }
 
-        public static Thread CurrentThread()
+        internal static Thread CurrentThread()
         {
             var current = System.Threading.Thread.CurrentThread;
             return new Thread(current.Name ?? "Thread-" + current.ManagedThreadId);

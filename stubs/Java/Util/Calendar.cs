@@ -3,7 +3,7 @@ namespace Java.Util
 {
     public class Calendar : Java.Lang.Object
     {
-        Date time;
+        readonly Date time;
 
         Calendar(Date time)
         {
@@ -11,7 +11,7 @@ namespace Java.Util
         }
 
         /// <summary>A calendar for the current time in the default time zone.</summary>
-        public static Calendar Instance => new Calendar(new Date());
+        public static Calendar Instance => new Calendar(new Date(System.DateTimeOffset.Now.ToUnixTimeMilliseconds()));
 
         public Date Time => time;
     }

@@ -5,11 +5,7 @@ namespace Java.Util
     {
         internal readonly long Milliseconds;
 
-        public Date() : this(System.DateTimeOffset.Now.ToUnixTimeMilliseconds())
-        {
-        }
-
-        public Date(long milliseconds)
+        internal Date(long milliseconds)
         {
             Milliseconds = milliseconds;
         }

@@ -118,6 +118,12 @@ namespace ZalneNix.droid {
 		
 		public class Animation {
 			
+			// aapt resource value: 0x7f010003
+			public const int abc_fade_in = 2130771971;
+			
+			// aapt resource value: 0x7f010004
+			public const int abc_fade_out = 2130771972;
+			
 			// aapt resource value: 0x7f010000
 			public const int slide_in_up = 2130771968;
 			
@@ -320,6 +326,12 @@ namespace ZalneNix.droid {
 		
 		public class Color {
 			
+			// aapt resource value: 0x7f05001c
+			public const int aqua = 2131034140;
+			
+			// aapt resource value: 0x7f05001d
+			public const int aqua_blue = 2131034141;
+			
 			// aapt resource value: 0x7f050000
 			public const int barcode_success_color = 2131034112;
 			
@@ -403,6 +415,9 @@ namespace ZalneNix.droid {
 			
 			// aapt resource value: 0x7f05001b
 			public const int semi_transparentcolor_primary = 2131034139;
+			
+			// aapt resource value: 0x7f05001e
+			public const int toolbarColor = 2131034142;
 			
 			static Color() {
 				Android.Runtime.ResourceIdManager.UpdateIdValues();
@@ -570,6 +585,9 @@ namespace ZalneNix.droid {
 			
 			// aapt resource value: 0x7f070019
 			public const int lennoxprologo = 2131165209;
+			
+			// aapt resource value: 0x7f07004b
+			public const int notification_icon = 2131165259;
 			
 			// aapt resource value: 0x7f07001a
 			public const int zalnenixbutton = 2131165210;
@@ -746,6 +764,9 @@ namespace ZalneNix.droid {
 			// aapt resource value: 0x7f080004
 			public const int action_text = 2131230724;
 			
+			// aapt resource value: 0x7f080075
+			public const int activity_browser_webview = 2131230837;
+			
 			// aapt resource value: 0x7f080006
 			public const int adjust_height = 2131230726;
 			
@@ -869,6 +890,9 @@ namespace ZalneNix.droid {
 			// aapt resource value: 0x7f08002e
 			public const int error = 2131230766;
 			
+			// aapt resource value: 0x7f080076
+			public const int firstPreview = 2131230838;
+			
 			// aapt resource value: 0x7f08002f
 			public const int flash_picture = 2131230767;
 			
@@ -883,6 +907,9 @@ namespace ZalneNix.droid {
 			
 			// aapt resource value: 0x7f080033
 			public const int graphicoverlay = 2131230771;
+			
+			// aapt resource value: 0x7f080077
+			public const int graphicOverlay = 2131230839;
 			
 			// aapt resource value: 0x7f080034
 			public const int header_instruction = 2131230772;
@@ -905,6 +932,9 @@ namespace ZalneNix.droid {
 			// aapt resource value: 0x7f08003a
 			public const int icon_only = 2131230778;
 			
+			// aapt resource value: 0x7f080078
+			public const int idProgressDialog = 2131230840;
+			
 			// aapt resource value: 0x7f08003b
 			public const int image = 2131230779;
 			
@@ -913,6 +943,12 @@ namespace ZalneNix.droid {
 			
 			// aapt resource value: 0x7f08003d
 			public const int italic = 2131230781;
+			
+			// aapt resource value: 0x7f080079
+			public const int layoutLoggingin = 2131230841;
+			
+			// aapt resource value: 0x7f08007a
+			public const int layoutMainFrame = 2131230842;
 			
 			// aapt resource value: 0x7f08003e
 			public const int light = 2131230782;
@@ -925,6 +961,9 @@ namespace ZalneNix.droid {
 			
 			// aapt resource value: 0x7f080041
 			public const int loading_view = 2131230785;
+			
+			// aapt resource value: 0x7f08007b
+			public const int loginIn_textview = 2131230843;
 			
 			// aapt resource value: 0x7f080042
 			public const int mark_read = 2131230786;
@@ -949,6 +988,9 @@ namespace ZalneNix.droid {
 			
 			// aapt resource value: 0x7f080049
 			public const int never_allow = 2131230793;
+			
+			// aapt resource value: 0x7f08007c
+			public const int newMainFrame = 2131230844;
 			
 			// aapt resource value: 0x7f08004a
 			public const int none = 2131230794;
@@ -980,8 +1022,17 @@ namespace ZalneNix.droid {
 			// aapt resource value: 0x7f080053
 			public const int progress = 2131230803;
 			
+			// aapt resource value: 0x7f08007e
+			public const int progressbar = 2131230846;
+			
+			// aapt resource value: 0x7f08007d
+			public const int progress_ll = 2131230845;
+			
 			// aapt resource value: 0x7f080054
 			public const int relativeLayout1 = 2131230804;
+			
+			// aapt resource value: 0x7f08007f
+			public const int retryButton = 2131230847;
 			
 			// aapt resource value: 0x7f080055
 			public const int retry_button = 2131230805;
@@ -1052,6 +1103,9 @@ namespace ZalneNix.droid {
 			// aapt resource value: 0x7f08006b
 			public const int webView = 2131230827;
 			
+			// aapt resource value: 0x7f080080
+			public const int webview = 2131230848;
+			
 			// aapt resource value: 0x7f08006c
 			public const int webViewPlaceholder = 2131230828;
 			
@@ -1114,8 +1168,17 @@ namespace ZalneNix.droid {
 			// aapt resource value: 0x7f0a0000
 			public const int actionbar = 2131361792;
 			
+			// aapt resource value: 0x7f0a0033
+			public const int activity_barcode_scanner = 2131361843;
+			
+			// aapt resource value: 0x7f0a0034
+			public const int activity_home = 2131361844;
+			
 			// aapt resource value: 0x7f0a0001
 			public const int auto_login = 2131361793;
+			
+			// aapt resource value: 0x7f0a0031
+			public const int ClickableSytanixLogoLayout = 2131361841;
 			
 			// aapt resource value: 0x7f0a0002
 			public const int custom_barcode_scanner = 2131361794;
@@ -1258,6 +1321,9 @@ namespace ZalneNix.droid {
 			// aapt resource value: 0x7f0a0030
 			public const int ua_item_mc_icon_content = 2131361840;
 			
+			// aapt resource value: 0x7f0a0032
+			public const int ZalneNixBrowserLayout = 2131361842;
+			
 			static Layout() {
 				Android.Runtime.ResourceIdManager.UpdateIdValues();
 			}
@@ -1283,6 +1349,9 @@ namespace ZalneNix.droid {
 			
 			// aapt resource value: 0x7f0c0000
 			public const int launcher_icon = 2131492864;
+			
+			// aapt resource value: 0x7f0c0001
+			public const int logo = 2131492865;
 			
 			static Mipmap() {
 				Android.Runtime.ResourceIdManager.UpdateIdValues();
@@ -1479,6 +1548,9 @@ namespace ZalneNix.droid {
 			// aapt resource value: 0x7f0f001f
 			public const int google_map_url = 2131689503;
 			
+			// aapt resource value: 0x7f0f00c5
+			public const int intentKey_BarcodeString = 2131689669;
+			
 			// aapt resource value: 0x7f0f0020
 			public const int int_cart_page = 2131689504;
 			
@@ -1562,6 +1634,33 @@ namespace ZalneNix.droid {
 			
 			// aapt resource value: 0x7f0f003c
 			public const int lennoxproposal_url = 2131689532;
+			
+			// aapt resource value: 0x7f0f00c7
+			public const int loginfailureAttempts = 2131689671;
+			
+			// aapt resource value: 0x7f0f00c8
+			public const int loginfailureToConnectToInternet = 2131689672;
+			
+			// aapt resource value: 0x7f0f00c6
+			public const int loginLoadingMsg = 2131689670;
+			
+			// aapt resource value: 0x7f0f00bd
+			public const int LoginMaxFailureAttemptsMsg = 2131689661;
+			
+			// aapt resource value: 0x7f0f00cb
+			public const int my_policy_url = 2131689675;
+			
+			// aapt resource value: 0x7f0f00be
+			public const int Result = 2131689662;
+			
+			// aapt resource value: 0x7f0f00c9
+			public const int resumeLabel = 2131689673;
+			
+			// aapt resource value: 0x7f0f00ca
+			public const int retryLabel = 2131689674;
+			
+			// aapt resource value: 0x7f0f00cc
+			public const int security_check_url = 2131689676;
 			
 			// aapt resource value: 0x7f0f003b
 			public const int sytanix_url = 2131689531;
@@ -1950,6 +2049,24 @@ namespace ZalneNix.droid {
 			// aapt resource value: 0x7f0f00bb
 			public const int webkit_remove_js = 2131689659;
 			
+			// aapt resource value: 0x7f0f00bf
+			public const int ZalneNixUrl_ClearIframeStorageJS = 2131689663;
+			
+			// aapt resource value: 0x7f0f00c0
+			public const int ZalneNixUrl_ClearSessionStorageJS = 2131689664;
+			
+			// aapt resource value: 0x7f0f00c1
+			public const int ZalneNixUrl_ClearTextJS = 2131689665;
+			
+			// aapt resource value: 0x7f0f00c2
+			public const int ZalneNixUrl_DisableLoginButtonTillFieldsSet = 2131689666;
+			
+			// aapt resource value: 0x7f0f00c3
+			public const int ZalneNixUrl_Main = 2131689667;
+			
+			// aapt resource value: 0x7f0f00c4
+			public const int ZalneNixUrl_Scan = 2131689668;
+			
 			// aapt resource value: 0x7f0f00bc
 			public const int zillow_url = 2131689660;
 			
@@ -2252,11 +2369,14 @@ namespace ZalneNix.droid {
 			// aapt resource value: 12
 			public const int CardView_contentPaddingTop = 12;
 			
-			// aapt resource value: { 0x7f03000e }
+			// aapt resource value: { 0x7f03000e,0x7f03000f }
 			public static int[] CustomFonts;
 			
 			// aapt resource value: 0
 			public const int CustomFonts_customFont = 0;
+			
+			// aapt resource value: 1
+			public const int CustomFonts_font = 1;
 			
 			// aapt resource value: { 0x7f030010,0x7f030011,0x7f030012,0x7f030013,0x7f030014,0x7f030015 }
 			public static int[] FontFamily;
@@ -2427,7 +2547,8 @@ namespace ZalneNix.droid {
 						2130903052,
 						2130903053};
 				global::ZalneNix.droid.Resource.Styleable.CustomFonts = new int[] {
-						2130903054};
+						2130903054,
+						2130903055};
 				global::ZalneNix.droid.Resource.Styleable.FontFamily = new int[] {
 						2130903056,
 						2130903057,

@@ -12,7 +12,6 @@ using Android.Webkit;
 using Android.Widget;
 using Java.Interop;
 using Android.Views;
-using Android.Animation;
 using Android.App;
 
 using Uri = Android.Net.Uri;

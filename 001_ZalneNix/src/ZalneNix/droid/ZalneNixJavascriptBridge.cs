@@ -16,7 +16,6 @@ using static ObmeRen.Helper;
 using Environment = Android.OS.Environment;
 using File = Java.IO.File;
 
-using Android.Speech.Tts;
 
 using Android.Media;
 
@@ -29,17 +28,9 @@ using Xamarin.Essentials;
 using System.Net.Http;
 
 using Uri = Android.Net.Uri;
-using Android.Text;
 using Android.Net.Http;
 using Android.Views;
 using Android.Graphics;
-using Evsanix.BarcodeScanner.v2.Data;
-using Evsanix.BarcodeScanner.v2.Camera;
-using Evsanix.BarcodeScanner.v2;
-using Evsanix.BarcodeScanner.v2.UI;
-using Evsanix.BarcodeScanner.v2.Common;
-using Evsanix.BarcodeScanner.v2.Source;
-using Evsanix.BarcodeScanner.v2.Recognition;
 using Android.Locations;
 using System.Linq;
 using Newtonsoft.Json;

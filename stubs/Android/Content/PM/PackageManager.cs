@@ -2,7 +2,6 @@
 // ConfigChanges of Mono.Android): which apps on the device handle an intent, and the app's own info.
 using System;
 using System.Collections.Generic;
-using Android.Content;
 using Stubs;
 
 namespace Android.Content.PM

@@ -18,11 +18,8 @@ namespace Android.Gms.Analytics
             return instance ??= new GoogleAnalytics();
         }
 
-        public int LocalDispatchPeriod { get; private set; }
-
         public void SetLocalDispatchPeriod(int dispatchPeriodInSeconds)
         {
-            LocalDispatchPeriod = dispatchPeriodInSeconds;
             Device.Event("analytics", "GA dispatch every " + dispatchPeriodInSeconds + " s");
         }
 

@@ -63,7 +63,7 @@ namespace Android.Gms.Vision
 
         internal void ReceiveFrame(string frame)
         {
-            detector.ReceiveFrame(frame);
+            detector.ReceiveFrame(frame, previewWidth, previewHeight);
         }
 
         public class Builder : Java.Lang.Object

@@ -15,12 +15,12 @@ namespace Android.Gms.Vision
             this.processor = processor;
         }
 
-        /// <summary>The items found in a frame showing the given code, by their tracking id.</summary>
-        internal abstract IDictionary<int, Java.Lang.Object> Detect(string frame);
+        /// <summary>The items found in a frame of that size that shows the given code, by their tracking id.</summary>
+        internal abstract IDictionary<int, Java.Lang.Object> Detect(string frame, int width, int height);
 
-        internal void ReceiveFrame(string frame)
+        internal void ReceiveFrame(string frame, int width, int height)
         {
-            processor?.ReceiveDetections(new Detections(Detect(frame)));
+            processor?.ReceiveDetections(new Detections(Detect(frame, width, height)));
         }
 
         internal void Release()

@@ -6,7 +6,6 @@ using Android.OS;
 using Android.Provider;
 using Android.Runtime;
 using Android.Support.V4.App;
-using Android.Telephony;
 using Android.Views;
 using Android.Webkit;
 using Android.Widget;
@@ -18,7 +17,6 @@ using System;
 using System.IO;
 using System.Net.Http;
 using IOException = Java.IO.IOException;
-using UriBuilder = Android.Net.Uri.Builder;
 
 namespace ZalneNix.droid.Views
 {

@@ -1,9 +1,7 @@
-// Stand-in for Android.Support.V4.Content.LocalBroadcastManager (Android Support v4): broadcasts within the
-// app's process, delivered to the receivers registered for their action on the UI thread.
+// Stand-in for Android.Support.V4.Content.LocalBroadcastManager (Android Support v4): the app process's own
+// broadcasts; keeps the receivers registered for them (nothing on the device sends one).
 using System.Collections.Generic;
-using System.Linq;
 using Android.Content;
-using Stubs;
 
 namespace Android.Support.V4.Content
 {
@@ -11,18 +9,12 @@ namespace Android.Support.V4.Content
     {
         static LocalBroadcastManager instance;
 
-        readonly Context context;
         readonly List<(BroadcastReceiver Receiver, IntentFilter Filter)> receivers = new List<(BroadcastReceiver, IntentFilter)>();
-
-        LocalBroadcastManager(Context context)
-        {
-            this.context = context;
-        }
 
         public static LocalBroadcastManager GetInstance(Context context)
         {
             lock (typeof(LocalBroadcastManager))
-                return instance ?? (instance = new LocalBroadcastManager(context.ApplicationContext ?? context));
+                return instance ?? (instance = new LocalBroadcastManager());
         }
 
         public void RegisterReceiver(BroadcastReceiver receiver, IntentFilter filter)
@@ -35,17 +27,6 @@ namespace Android.Support.V4.Content
         {
             lock (receivers)
                 receivers.RemoveAll(r => r.Receiver == receiver);
-        }
-
-        /// <summary>True when a receiver takes the intent.</summary>
-        public bool SendBroadcast(Intent intent)
-        {
-            List<BroadcastReceiver> matching;
-            lock (receivers)
-                matching = receivers.Where(r => r.Filter.Matches(intent)).Select(r => r.Receiver).ToList();
-            foreach (var receiver in matching)
-                Device.Post(() => receiver.OnReceive(context, intent));
-            return matching.Count > 0;
         }
     }
 }

@@ -1,0 +1,37 @@
+using Stubs;
+using Xunit;
+
+namespace ZalneNix.Tests.App
+{
+    public class StartTests : DeviceTest
+    {
+        const string Home = "https://m.prodportal.example";
+
+        [Fact]
+        public void Start_ShowsTheSplashThenLoadsTheHomePageAndAsksForTheUpdateFlags()
+        {
+            Start();
+            AssertInOrder("[activity] start SplashActivity", "content=[Splash]", "[activity] start ZalneNixMainActivity",
+                "[webview] load " + Home, "[script] mobile_update_flags()");
+            Assert.EndsWith(";TelriRa_Mobile_for_Android_Phone", Device.CurrentWebView.Settings.UserAgentString);
+        }
+
+        [Theory]
+        [InlineData("http://www.portal-prod.example/service/dashboard/troubleshoot/42", "[webview] load https://m.portal-prod.example/service/dashboard/troubleshoot/42")]
+        [InlineData("https://m.portal-qa.example/service/dashboard/troubleshoot/7", "[webview] load https://m.portal-qa.example/service/dashboard/troubleshoot/7")]
+        public void DeepLink_OpensTheAppAtTheMobilePage(string link, string load)
+        {
+            Start(link);
+            AssertInOrder("[activity] start SplashActivity", "[activity] start ZalneNixMainActivity", load);
+            Assert.DoesNotContain("[webview] load " + Home + "\n", Events + "\n");
+        }
+
+        [Fact]
+        public void ALinkNoFilterMatches_GoesToTheBrowser()
+        {
+            Start("http://www.portal-prod.example/other/42");
+            Assert.Contains("[intent] VIEW http://www.portal-prod.example/other/42", Events);
+            Assert.DoesNotContain("[activity] start", Events);
+        }
+    }
+}
