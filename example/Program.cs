@@ -33,7 +33,9 @@ namespace Example
                 Run(line.Trim());
                 Device.WaitIdle();
             }
-            Device.WaitIdle();
+            // Work the app hands to threads of its own (a scan result, a location) may post to the UI
+            // thread a little later: give it a second before the device counts as idle.
+            Device.Wait(1);
             Device.Stop();
             return 0;
         }

@@ -307,15 +307,13 @@ namespace ObmeRen
 
         /// <summary>
         /// Shows the offline page. Offline, the client calls this again when the offline page
-        /// itself starts loading, so nothing is loaded when that page is the one on screen or the
-        /// one just started.
+        /// itself starts loading, so nothing is loaded when that page is the one on screen.
         /// </summary>
         public void LoadErrorPage(WebView webview)
         {
             try
             {
-                bool errorPageStarted = listOfVisitedUrls.Count > 0 && listOfVisitedUrls[listOfVisitedUrls.Count - 1] == errorPageHtml;
-                if (isErrorPageShowing && (errorPageHtml.Equals(webview.Url) || errorPageStarted))
+                if (isErrorPageShowing && errorPageHtml.Equals(webview.Url))
                 {
                     return;
                 }

@@ -461,7 +461,7 @@ namespace ZalneNix.droid
         
         public bool inCustomView()
         {
-            return (mCustomView != null);
+            return lennoxwebchromeclient.isZoomOpened;
         }
 
         public void hideCustomView()
@@ -578,6 +578,13 @@ namespace ZalneNix.droid
                             break;
                         case 214:
                             _helper.startScanner(true, false, 0);
+                            break;
+                        case 220:
+                            _helper.startScanner(false, true, 0);
+                            break;
+                        case 401:
+                        case 402:
+                            _helper.startScanner(false, false, requestCode);
                             break;
                         case 215:
                             StartActivityForResult(getPickImageChooserIntent(), 342);

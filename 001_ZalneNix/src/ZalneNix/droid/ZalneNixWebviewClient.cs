@@ -90,7 +90,6 @@ namespace ZalneNix.droid
             {
                 _helper.listOfVisitedUrls = new List<string>();
             }
-            _helper.listOfVisitedUrls.Add(url);
 
 
             // The error page is never saved as the last visited URL, so reopening returns to the
@@ -896,6 +895,7 @@ namespace ZalneNix.droid
             {
 
                 ObmeRen.Logger.LogInfo(currentActivity, "Auto Login Timer" + autoLoginCount.ToString());
+                int tickCount = autoLoginCount;
 
                 currentActivity.RunOnUiThread(() =>
                 {
@@ -910,14 +910,14 @@ namespace ZalneNix.droid
                         // At 60 the one-minute notice is shown and the timer keeps running; at 120
                         // or more the two-minute notice is shown and the timer is stopped for
                         // good.
-                        if (autoLoginCount == 60)
+                        if (tickCount == 60)
                         {
                             ObmeRen.Logger.LogInfo(currentActivity, "Auto Login One Min");
                             _IwebviewclientToActivity.showLoggingInView(ObmeRen.AutoLoginType.OneMinDelay);
                             autoLoginTimer.Enabled = true;
 
                         }
-                        else if (autoLoginCount >= 120)
+                        else if (tickCount >= 120)
                         {
                             ObmeRen.Logger.LogInfo(currentActivity, "Auto Login Two Min");
                             _IwebviewclientToActivity.showLoggingInView(ObmeRen.AutoLoginType.TwoMinDelay);
