@@ -1,6 +1,6 @@
 // The start: does the host's part and no more. It starts the stand-in device on the data folder, starts the
 // app as the launcher does (through the link if one is given), then reads typed lines from standard input,
-// each one thing the user, the page or the phone does (DESIGN.md "The start"), and stops once the input has
+// each one thing the user, the page or the phone does (README.md "Start the app"), and stops once the input has
 // ended and the device is idle.
 //   dotnet run --project example -- [--data DIR] [link]
 using System;

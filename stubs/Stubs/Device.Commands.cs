@@ -1,5 +1,5 @@
 // The stand-in device's commands: what the user, the page or the phone does (the typed lines of the start,
-// DESIGN.md "The start"), each run like the real event and returning once the device is idle. A command
+// README.md "Start the app"), each run like the real event and returning once the device is idle. A command
 // that cannot happen (no page, no such view, nothing to answer) prints "[error] ...".
 using System;
 using System.Globalization;

@@ -71,7 +71,6 @@ namespace Stubs
 
         internal static string PackageName => (string)Manifest.Root.Attribute("package");
         internal static string VersionName => (string)Manifest.Root.Attribute(AndroidNs + "versionName");
-        internal static string VersionCode => (string)Manifest.Root.Attribute(AndroidNs + "versionCode");
         internal static bool Debuggable => (bool?)Manifest.Root.Element("application")?.Attribute(AndroidNs + "debuggable") ?? false;
 
         /// <summary>The permissions the manifest lists (uses-permission).</summary>

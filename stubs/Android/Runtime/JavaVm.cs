@@ -56,8 +56,6 @@ namespace Stubs
 
         public DateTime Value { get; private set; }
 
-        public long getTime() => new DateTimeOffset(DateTime.SpecifyKind(Value, DateTimeKind.Local)).ToUnixTimeMilliseconds();
-
         public string toString()
         {
             var offset = TimeZoneInfo.Local.GetUtcOffset(Value);

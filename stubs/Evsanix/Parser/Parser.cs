@@ -11,12 +11,12 @@ namespace Stubs.Evsanix.Parser
     [JavaClass("com/evsanix/parser/Parser")]
     internal sealed class Parser : NativeHandle
     {
-        readonly RecognitionContext context;
         Func<string, List<Field>> parse;
 
         public Parser(RecognitionContext context, int dataFormat)
         {
-            this.context = context ?? throw JavaException.NullPointer("context == null");
+            if (context == null)
+                throw JavaException.NullPointer("context == null");
             switch (dataFormat) {
             case DataFormat.GS1AI: parse = Gs1AiFormat.Parse; break;
             case DataFormat.HIBC: parse = HibcFormat.Parse; break;

@@ -7,9 +7,8 @@ namespace Stubs.Evsanix.Recognition
     {
         public RecognitionContext(Android.Content.Context context)
         {
-            AppContext = context ?? throw JavaException.NullPointer("context == null");
+            if (context == null)
+                throw JavaException.NullPointer("context == null");
         }
-
-        public Android.Content.Context AppContext { get; private set; }
     }
 }

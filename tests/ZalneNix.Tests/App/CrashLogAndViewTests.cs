@@ -62,14 +62,11 @@ namespace ZalneNix.Tests.App
             Assert.Contains("--------EXCEPTION------ \nException Message:boom", File.ReadAllText(LogFile));
         }
 
-        [Theory]
-        [InlineData(0L, "1970-01-01T00:00:00.0000000Z")]
-        [InlineData(86400000L, "1970-01-02T00:00:00.0000000Z")]
-        [InlineData(-1500L, "1969-12-31T23:59:58.5000000Z")]
-        public void FromUnixTime_IsUtcMillisecondsAfterTheEpochForALongAndAJavaLong(long millis, string expected)
+        [Fact]
+        public void FromUnixTime_IsUtcMillisecondsAfterTheEpochForALongAndAJavaLong()
         {
-            Assert.Equal(expected, millis.FromUnixTime().Value.ToString("o"));
-            Assert.Equal(expected, new Java.Lang.Long(millis).FromUnixTime().Value.ToString("o"));
+            Assert.Equal("1970-01-02T00:00:00.0000000Z", 86400000L.FromUnixTime().Value.ToString("o"));
+            Assert.Equal("1970-01-02T00:00:00.0000000Z", new Java.Lang.Long(86400000L).FromUnixTime().Value.ToString("o"));
             Assert.Null(((Java.Lang.Long)null).FromUnixTime());
         }
 

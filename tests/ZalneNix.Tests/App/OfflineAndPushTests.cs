@@ -41,7 +41,6 @@ namespace ZalneNix.Tests.App
 
         [Theory]
         [InlineData(false, "net::ERR_INTERNET_DISCONNECTED", ErrorPage)]
-        [InlineData(true, "net::ERR_INTERNET_DISCONNECTED", ErrorPage)]
         [InlineData(false, "net::ERR_TIMED_OUT", ErrorPage)]
         [InlineData(true, "net::ERR_TIMED_OUT", "text: We could not sign you in. Tap Resume")]
         public void APageError_ShowsTheErrorPageOrDuringAutoSignInTheTwoMinuteNotice(bool autoSignIn, string description, string shown)

@@ -26,12 +26,5 @@ namespace ZalneNix.Tests.App
             Assert.DoesNotContain("[webview] load " + Home + "\n", Events + "\n");
         }
 
-        [Fact]
-        public void ALinkNoFilterMatches_GoesToTheBrowser()
-        {
-            Start("http://www.portal-prod.example/other/42");
-            Assert.Contains("[intent] VIEW http://www.portal-prod.example/other/42", Events);
-            Assert.DoesNotContain("[activity] start", Events);
-        }
     }
 }

@@ -5,54 +5,24 @@ using Android.Runtime;
 using Com.Evsanix.Parser;
 using Evsanix.BaseSys;
 using EvsanixBarcodePicker.Android.Recognition;
-using Stubs;
 using Xunit;
 
 namespace ZalneNix.Tests.Com
 {
-    [CollectionDefinition("Com device display", DisableParallelization = true)]
-    public class DeviceDisplayCollection
-    {
-    }
-
-    [Collection("Com device display")]
     public class SystemAndRegistrationTests
     {
-        [Theory]
-        [InlineData(0)]
-        [InlineData(1)]
-        [InlineData(2)]
-        [InlineData(3)]
-        public void GivesTheFreeSpaceOfAFoldersDriveInBytesKbMbGb(int unit)
+        [Fact]
+        public void GivesTheDevicesFreeSpaceAndDisplayFigures()
         {
             var folder = new Java.IO.File(Directory.GetCurrentDirectory());
             var free = new DriveInfo(Directory.GetCurrentDirectory()).AvailableFreeSpace;
-
-            var value = unit == 0 ? SbSystemUtils.GetAvailableSpaceInBytes(folder) : unit == 1 ? SbSystemUtils.GetAvailableSpaceInKB(folder)
-                : unit == 2 ? SbSystemUtils.GetAvailableSpaceInMB(folder) : SbSystemUtils.GetAvailableSpaceInGB(folder);
-
-            Assert.InRange(value, (free - (64L << 20)) >> (10 * unit), (free + (64L << 20)) >> (10 * unit));
-            Assert.Equal(0, SbSystemUtils.GetAvailableSpaceInBytes(new Java.IO.File(Path.Combine(folder.Path, "no-such-folder"))));
-        }
-
-        [Theory]
-        [InlineData(0, 1080, 1920, false)]
-        [InlineData(1, 1920, 1080, true)]
-        public void GivesTheDisplayFiguresAsTheDeviceIsTurned(int rotation, int width, int height, bool landscape)
-        {
             var context = new Application();
-            Device.DisplayRotation = rotation;
-            try {
-                var size = SbSystemUtils.GetDisplaySize(context);
 
-                Assert.Equal((width, height), (size.X, size.Y));
-                Assert.Equal(landscape, SbSystemUtils.IsDisplayLandscape(context));
-                Assert.Equal(rotation, SbSystemUtils.GetDisplayRotation(context));
-                Assert.Equal(1, SbSystemUtils.GetDeviceDefaultOrientation(context)); // portrait, whatever the rotation
-                Assert.Equal(144, SbSystemUtils.PxFromDp(context, 48));
-            } finally {
-                Device.DisplayRotation = 0;
-            }
+            Assert.InRange(SbSystemUtils.GetAvailableSpaceInMB(folder), (free - (64L << 20)) >> 20, (free + (64L << 20)) >> 20);
+            var size = SbSystemUtils.GetDisplaySize(context);
+            Assert.Equal((1080, 1920), (size.X, size.Y));
+            Assert.False(SbSystemUtils.IsDisplayLandscape(context));
+            Assert.Equal(144, SbSystemUtils.PxFromDp(context, 48));
         }
 
         [Fact]

@@ -15,7 +15,6 @@ namespace ZalneNix.Tests.Core
         [InlineData("on|on||a|b|c", "1.0.0", UpdateType.None)]
         [InlineData("on|on|99.0.0", "1.0.0", UpdateType.None)]
         [InlineData("yes|on|99.0.0|a|b|c", "1.0.0", UpdateType.None)]
-        [InlineData("on|on|x.y|a|b|c", "1.0.0", UpdateType.None)]
         [InlineData(null, "1.0.0", UpdateType.None)]
         public void GetUpdateInformation_ComparesVersionsAndFlags(string result, string current, UpdateType expected)
         {

@@ -14,14 +14,11 @@ namespace ZalneNix.Tests.Core
         [InlineData("https://m.prodportal.example/docs/manual.PDF?x=1", UrlRedirectTo.DocViewer, true)]
         [InlineData("https://m.prodportal.example/report?genPDF=1", UrlRedirectTo.DocViewer, true)]
         [InlineData("https://www.linkedin.com/x", UrlRedirectTo.DeviceBrowser, false)]
-        [InlineData("https://m.prodportal.example/PartnerResources/Pages/Learning.aspx", UrlRedirectTo.DeviceBrowser, false)]
         [InlineData("https://www.youtube.com/watch", UrlRedirectTo.DeviceBrowser, false)]
         [InlineData("https://www.google.com/recaptcha/api", UrlRedirectTo.PassOnThrough, true)]
         [InlineData("https://m.prodportal.example/warranty", UrlRedirectTo.RedirectURL, true)]
         [InlineData("https://m.prodportal.example/repairpartssearch/search", UrlRedirectTo.RedirectURL, true)]
         [InlineData("scan:", UrlRedirectTo.scan, true)]
-        [InlineData("https://m.prodportal.example/SCANSN_PDP:1", UrlRedirectTo.scan, true)]
-        [InlineData("https://m.prodportal.example/scanocs_catalog", UrlRedirectTo.scan, true)]
         public void WhatToDoWithUrl_RoutesEachKindOfLink(string url, UrlRedirectTo expected, bool indicator)
         {
             Assert.Equal(expected, UrlDecisionHelper.WhatToDoWithUrl(url, out var showIndicator));

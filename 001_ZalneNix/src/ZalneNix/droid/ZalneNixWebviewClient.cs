@@ -8,6 +8,7 @@ using Android.Views;
 using Android.Webkit;
 using Android.Widget;
 using ZalneNix.Shared;
+using ZalneNix.Shared.Busines;
 using ZalneNix.Shared.Busines.API;
 using ZalneNix.Shared.Processor;
 using ObmeRen;

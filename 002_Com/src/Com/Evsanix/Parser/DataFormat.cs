@@ -1,4 +1,5 @@
 using System;
+using EvsanixBarcodePicker.Android;
 using EvsanixBarcodePicker.Android.Recognition;
 using Android.Runtime;
 
