@@ -65,7 +65,8 @@ namespace ComExample
                 SbSystemUtils.GetAvailableSpaceInMB(file), SbSystemUtils.GetAvailableSpaceInGB(file));
             var orientation = SbSystemUtils.GetDeviceDefaultOrientation(context);
             Console.WriteLine("default orientation: {0} ({1})", orientation == 2 ? "landscape" : "portrait", orientation);
-            Console.WriteLine("display rotation: {0} ({1} degrees)", SbSystemUtils.GetDisplayRotation(context), SbSystemUtils.GetDisplayRotation(context) * 90);
+            var rotation = SbSystemUtils.GetDisplayRotation(context);
+            Console.WriteLine("display rotation: {0} ({1} degrees)", rotation, rotation * 90);
             var size = SbSystemUtils.GetDisplaySize(context);
             Console.WriteLine("display size: {0} x {1} px, landscape: {2}", size.X, size.Y, SbSystemUtils.IsDisplayLandscape(context));
             Console.WriteLine("48 dp = {0} px", SbSystemUtils.PxFromDp(context, 48));

@@ -99,15 +99,7 @@ namespace ObmeRen
         {
             get
             {
-                switch (BuildConfiguration.buildType)
-                {
-                    case BuildType.QA:
-                        return ZalneNixConstants.TelriRaQaHomePage;
-                    case BuildType.INT:
-                        return ZalneNixConstants.TelriRaIntHomePage;
-                    default:
-                        return ZalneNixConstants.TelriRaProdHomePage;
-                }
+                return ByBuildType(ZalneNixConstants.TelriRaQaHomePage, ZalneNixConstants.TelriRaProdHomePage, ZalneNixConstants.TelriRaIntHomePage);
             }
         }
 
@@ -958,18 +950,18 @@ namespace ObmeRen
         #endregion
 
         /// <summary>
-        /// Picks the string id of the build type.
+        /// Picks the value (a URL or a string id) of the build type.
         /// </summary>
-        static int ByBuildType(int qaId, int prodId, int intId)
+        static T ByBuildType<T>(T qaValue, T prodValue, T intValue)
         {
             switch (BuildConfiguration.buildType)
             {
                 case BuildType.QA:
-                    return qaId;
+                    return qaValue;
                 case BuildType.INT:
-                    return intId;
+                    return intValue;
                 default:
-                    return prodId;
+                    return prodValue;
             }
         }
     }
