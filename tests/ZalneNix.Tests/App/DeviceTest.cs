@@ -23,6 +23,17 @@ namespace ZalneNix.Tests.App
         /// <summary>The event lines since the start, one string.</summary>
         protected static string Events => string.Join("\n", Device.Log);
 
+        /// <summary>
+        /// Waits (ten seconds at most) for an event line holding the text, from work the app runs on threads of its
+        /// own, then lets what follows it settle.
+        /// </summary>
+        protected static void WaitFor(string text)
+        {
+            for (int i = 0; i < 100 && !Events.Contains(text); i++)
+                Device.Wait(0.1);
+            Device.Wait(0.1);
+        }
+
         /// <summary>Asserts that the lines appear in this order among the events.</summary>
         protected static void AssertInOrder(params string[] lines)
         {

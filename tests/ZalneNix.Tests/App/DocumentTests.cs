@@ -1,7 +1,6 @@
 using System;
 using System.IO;
 using System.Net;
-using System.Net.Sockets;
 using System.Text;
 using System.Threading.Tasks;
 using Android.App;
@@ -14,19 +13,14 @@ namespace ZalneNix.Tests.App
     {
         const string Home = "https://m.prodportal.example";
         static readonly byte[] Pdf = Encoding.ASCII.GetBytes("%PDF-1.4 manual");
-        readonly HttpListener server = new HttpListener();
+        readonly HttpListener server;
         readonly string site;
         string asked, cookie;
 
         /// <summary>A local server sending the PDF (named by the query's cd= as an attachment) and keeping what it was asked.</summary>
         public DocumentTests()
         {
-            var probe = new TcpListener(IPAddress.Loopback, 0);
-            probe.Start();
-            site = "http://127.0.0.1:" + ((IPEndPoint)probe.LocalEndpoint).Port;
-            probe.Stop();
-            server.Prefixes.Add(site + "/");
-            server.Start();
+            server = LocalServer.Start(out site);
             server.GetContextAsync().ContinueWith(t => Serve(t.Result), TaskContinuationOptions.OnlyOnRanToCompletion);
         }
 
@@ -40,13 +34,6 @@ namespace ZalneNix.Tests.App
         }
 
         static string Saved(string name) => Path.Combine(Application.Context.GetExternalFilesDir(null).AbsolutePath, "ZalneNix", name);
-
-        static void WaitFor(string text)
-        {
-            for (int i = 0; i < 100 && !Events.Contains(text); i++)
-                Device.Wait(0.1);
-            Device.Wait(0.1);
-        }
 
         [Fact]
         public void APdfLink_IsDownloadedWithTheSessionCookieAndOpensTheDocumentScreen()

@@ -1,8 +1,6 @@
 using System.Collections.Concurrent;
 using System.IO;
 using System.Linq;
-using System.Net;
-using System.Net.Sockets;
 using System.Threading;
 using Newtonsoft.Json.Linq;
 using Stubs;
@@ -58,13 +56,7 @@ namespace ZalneNix.Tests.App
         public void Push_TakesOffAtStartAndPublishesTheChannelAfterSignInAndOnResume()
         {
             var requests = new ConcurrentQueue<(string Url, string Auth, string Body)>();
-            var listener = new HttpListener();
-            var free = new TcpListener(IPAddress.Loopback, 0);
-            free.Start();
-            string host = "http://127.0.0.1:" + ((IPEndPoint)free.LocalEndpoint).Port;
-            free.Stop();
-            listener.Prefixes.Add(host + "/");
-            listener.Start();
+            var listener = LocalServer.Start(out string host);
             new Thread(() =>
             {
                 try

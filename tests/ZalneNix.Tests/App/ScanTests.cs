@@ -7,12 +7,6 @@ namespace ZalneNix.Tests.App
     {
         const string Home = "https://m.prodportal.example";
 
-        static void WaitFor(string text)
-        {
-            for (int i = 0; i < 50 && !Events.Contains(text); i++)
-                Device.Wait(0.1);
-        }
-
         /// <summary>Starts the app, refuses the location prompt and opens the scan link.</summary>
         void OpenScanner(string link)
         {

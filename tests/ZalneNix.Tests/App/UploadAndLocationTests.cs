@@ -1,8 +1,6 @@
 using System;
 using System.IO;
 using System.Linq;
-using System.Net;
-using System.Net.Sockets;
 using System.Threading.Tasks;
 using ObmeRen;
 using Stubs;
@@ -13,12 +11,6 @@ namespace ZalneNix.Tests.App
 {
     public class UploadAndLocationTests : DeviceTest
     {
-        static void WaitFor(string text)
-        {
-            for (int i = 0; i < 50 && !Events.Contains(text); i++)
-                Device.Wait(0.1);
-        }
-
         void StartToThePrompt()
         {
             Start();
@@ -97,13 +89,7 @@ namespace ZalneNix.Tests.App
         [InlineData(500, "500 (Internal Server Error)")]
         public async Task NearestLead_PostsThePositionForTheUserAndLogsTheOutcome(int status, string logged)
         {
-            var probe = new TcpListener(IPAddress.Loopback, 0);
-            probe.Start();
-            string site = "http://127.0.0.1:" + ((IPEndPoint)probe.LocalEndpoint).Port;
-            probe.Stop();
-            using var server = new HttpListener();
-            server.Prefixes.Add(site + "/");
-            server.Start();
+            using var server = LocalServer.Start(out string site);
             var asked = server.GetContextAsync().ContinueWith(t =>
             {
                 var request = t.Result.Request;

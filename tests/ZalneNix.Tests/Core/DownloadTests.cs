@@ -1,8 +1,6 @@
 using System;
 using System.Collections.Generic;
 using System.IO;
-using System.Net;
-using System.Net.Sockets;
 using System.Threading;
 using System.Threading.Tasks;
 using Xunit;
@@ -28,13 +26,7 @@ namespace ZalneNix.Tests.Core
         [Fact]
         public async Task CreateDownloadTask_SendsTheCookiesReportsProgressAndWritesTheFile()
         {
-            var probe = new TcpListener(IPAddress.Loopback, 0);
-            probe.Start();
-            var port = ((IPEndPoint)probe.LocalEndpoint).Port;
-            probe.Stop();
-            using var listener = new HttpListener();
-            listener.Prefixes.Add($"http://127.0.0.1:{port}/");
-            listener.Start();
+            using var listener = LocalServer.Start(out string site);
             var body = new byte[10000];
             new Random(1).NextBytes(body);
             string cookie = null;
@@ -49,7 +41,7 @@ namespace ZalneNix.Tests.Core
 
             var folder = NewFolder();
             var recorder = new Recorder();
-            var url = $"http://127.0.0.1:{port}/manual.pdf";
+            var url = site + "/manual.pdf";
             await DownloadHelper.CreateDownloadTask("SESSION=1", url, "manual.pdf", recorder, folder);
             var file = Path.Combine(folder, "manual.pdf");
             for (var i = 0; i < 100 && !(File.Exists(file) && new FileInfo(file).Length == body.Length); i++)
