@@ -8,11 +8,6 @@ namespace Android.Runtime
 {
     public static class JNIEnv
     {
-        static JNIEnv()
-        {
-            JavaVm.Start();
-        }
-
         // ---- classes, fields, methods ----
 
         public static IntPtr FindClass(string classname, ref IntPtr cachedJniClassHandle)
@@ -70,7 +65,7 @@ namespace Android.Runtime
 
         public static unsafe void FinishCreateInstance(IntPtr instance, IntPtr jclass, IntPtr constructorId, JValue* constructorParameters)
         {
-            JavaVm.Call(instance, jclass, constructorId, constructorParameters, true);
+            JavaVm.Call(instance, constructorId, constructorParameters, true);
         }
 
         public static unsafe void FinishCreateInstance(IntPtr instance, IntPtr jclass, IntPtr constructorId, params JValue[] constructorParameters)
@@ -114,42 +109,42 @@ namespace Android.Runtime
 
         public static unsafe IntPtr CallObjectMethod(IntPtr jobject, IntPtr jmethod, JValue* parms)
         {
-            return JavaVm.NewRef(JavaVm.Call(jobject, IntPtr.Zero, jmethod, parms, false));
+            return JavaVm.NewRef(JavaVm.Call(jobject, jmethod, parms, false));
         }
 
         public static unsafe IntPtr CallNonvirtualObjectMethod(IntPtr jobject, IntPtr jclass, IntPtr jmethod)
         {
-            return JavaVm.NewRef(JavaVm.Call(jobject, jclass, jmethod, null, true));
+            return JavaVm.NewRef(JavaVm.Call(jobject, jmethod, null, true));
         }
 
         public static unsafe void CallVoidMethod(IntPtr jobject, IntPtr jmethod, JValue* parms)
         {
-            JavaVm.Call(jobject, IntPtr.Zero, jmethod, parms, false);
+            JavaVm.Call(jobject, jmethod, parms, false);
         }
 
         public static unsafe void CallNonvirtualVoidMethod(IntPtr jobject, IntPtr jclass, IntPtr jmethod, JValue* parms)
         {
-            JavaVm.Call(jobject, jclass, jmethod, parms, true);
+            JavaVm.Call(jobject, jmethod, parms, true);
         }
 
         public static unsafe bool CallStaticBooleanMethod(IntPtr jclass, IntPtr jmethod, JValue* parms)
         {
-            return (bool) JavaVm.Call(IntPtr.Zero, jclass, jmethod, parms, false);
+            return (bool) JavaVm.Call(IntPtr.Zero, jmethod, parms, false);
         }
 
         public static unsafe int CallStaticIntMethod(IntPtr jclass, IntPtr jmethod, JValue* parms)
         {
-            return (int) JavaVm.Call(IntPtr.Zero, jclass, jmethod, parms, false);
+            return (int) JavaVm.Call(IntPtr.Zero, jmethod, parms, false);
         }
 
         public static unsafe long CallStaticLongMethod(IntPtr jclass, IntPtr jmethod, JValue* parms)
         {
-            return (long) JavaVm.Call(IntPtr.Zero, jclass, jmethod, parms, false);
+            return (long) JavaVm.Call(IntPtr.Zero, jmethod, parms, false);
         }
 
         public static unsafe IntPtr CallStaticObjectMethod(IntPtr jclass, IntPtr jmethod, JValue* parms)
         {
-            return JavaVm.NewRef(JavaVm.Call(IntPtr.Zero, jclass, jmethod, parms, false));
+            return JavaVm.NewRef(JavaVm.Call(IntPtr.Zero, jmethod, parms, false));
         }
 
         // ---- strings, arrays, references ----

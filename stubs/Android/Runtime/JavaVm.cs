@@ -41,8 +41,6 @@ namespace Stubs
         public static JavaException IllegalArgument(string message) => new JavaException("java/lang/IllegalArgumentException", message);
         public static JavaException IllegalState(string message) => new JavaException("java/lang/IllegalStateException", message);
         public static JavaException NullPointer(string message) => new JavaException("java/lang/NullPointerException", message);
-
-        public override string ToString() => JavaClass.Replace('/', '.') + (Message == null ? "" : ": " + Message);
     }
 
     /// <summary>java.util.Date of the stand-in Java side: an instant, shown in the device's time zone.</summary>
@@ -77,7 +75,6 @@ namespace Stubs
     {
         public JavaClass Owner;
         public string Name;
-        public string Signature;
         public MethodBase Method;
         public FieldInfo Field;
     }
@@ -113,11 +110,6 @@ namespace Stubs
             AppDomain.CurrentDomain.AssemblyLoad += (sender, e) => LoadAssembly(e.LoadedAssembly);
             foreach (var assembly in AppDomain.CurrentDomain.GetAssemblies())
                 LoadAssembly(assembly);
-        }
-
-        /// <summary>Makes sure the VM has started (its static constructor has run).</summary>
-        internal static void Start()
-        {
         }
 
         static void LoadAssembly(Assembly assembly)
@@ -205,16 +197,12 @@ namespace Stubs
             if (existing == null)
                 lock (gate)
                     peers.TryGetValue(target, out existing);
-            if (existing != null && requested.IsInstanceOfType(existing)) {
+            if (!requested.IsInstanceOfType(existing))
+                existing = target is string text ? (Java.Lang.Object) text : target is long number ? new Java.Lang.Long(number) : null;
+            if (requested.IsInstanceOfType(existing)) {
                 if (Transfers(transfer))
                     DeleteRef(handle);
                 return existing;
-            }
-            var bound = target is string text ? (Java.Lang.Object) text : target is long number ? new Java.Lang.Long(number) : null;
-            if (bound != null && requested.IsInstanceOfType(bound)) {
-                if (Transfers(transfer))
-                    DeleteRef(handle);
-                return bound;
             }
             var type = requested == typeof(Java.Lang.Object) ? typeof(JavaPeer) : requested;
             for (var klass = ClassOf(target); klass != null; klass = klass.Super) {
@@ -285,11 +273,8 @@ namespace Stubs
                 if (classes.TryGetValue(type, out var known))
                     return known;
             }
-            JavaClass super = null;
-            if (type == typeof(int) || type == typeof(long) || type == typeof(double) || type == typeof(decimal))
-                super = new JavaClass { Name = "java/lang/Number", Super = ClassFor(typeof(object)) };
-            else if (type != typeof(object))
-                super = ClassFor(type.IsArray || type.IsValueType || type.BaseType == null ? typeof(object) : type.BaseType);
+            var super = type == typeof(object) ? null
+                : ClassFor(type.IsArray || type.IsValueType || type.BaseType == null ? typeof(object) : type.BaseType);
             var klass = new JavaClass { Name = NameOf(type), Type = type, Super = super };
             lock (gate) {
                 if (!classes.ContainsKey(type))
@@ -351,14 +336,14 @@ namespace Stubs
                 if (isField) {
                     var field = klass.Type.GetFields(flags).FirstOrDefault(f => f.Name == name && Signature(f.FieldType) == signature);
                     if (field != null)
-                        return new JavaMember { Owner = klass, Name = name, Signature = signature, Field = field };
+                        return new JavaMember { Owner = klass, Name = name, Field = field };
                     continue;
                 }
                 MethodBase method = name == "<init>"
                     ? (klass == owner ? klass.Type.GetConstructors(any | BindingFlags.Instance).FirstOrDefault(c => Signature(c) == signature) : null)
                     : klass.Type.GetMethods(flags).FirstOrDefault(m => m.Name == name && Signature(m) == signature);
                 if (method != null)
-                    return new JavaMember { Owner = klass, Name = name, Signature = signature, Method = method };
+                    return new JavaMember { Owner = klass, Name = name, Method = method };
             }
             return null;
         }
@@ -395,7 +380,7 @@ namespace Stubs
             return NewRef(RuntimeHelpers.GetUninitializedObject(klass.Type));
         }
 
-        internal static unsafe object Call(IntPtr jobject, IntPtr jclass, IntPtr methodId, JValue* args, bool nonvirtual)
+        internal static unsafe object Call(IntPtr jobject, IntPtr methodId, JValue* args, bool nonvirtual)
         {
             var member = Member(methodId);
             var method = member.Method ?? throw new InvalidOperationException("JNI ERROR: not a method ID");

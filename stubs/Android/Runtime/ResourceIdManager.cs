@@ -10,8 +10,9 @@ namespace Android.Runtime
     {
         public static void UpdateIdValues()
         {
-            var resource = Device.TypesOf(Device.AppAssembly).FirstOrDefault(t => t.Name == "Resource" && t.GetMethod("UpdateIdValues", BindingFlags.Public | BindingFlags.Static) != null);
-            resource?.GetMethod("UpdateIdValues", BindingFlags.Public | BindingFlags.Static).Invoke(null, null);
+            var update = Device.TypesOf(Device.AppAssembly).Where(t => t.Name == "Resource")
+                .Select(t => t.GetMethod("UpdateIdValues", BindingFlags.Public | BindingFlags.Static)).FirstOrDefault(m => m != null);
+            update?.Invoke(null, null);
         }
     }
 }

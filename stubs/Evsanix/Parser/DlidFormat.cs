@@ -28,23 +28,25 @@ namespace Stubs.Evsanix.Parser
                 throw JavaException.IllegalArgument("DLID: file type '" + fileType + "' is not ANSI");
             var iin = Digits(data, 9, 6, "issuer identification number");
             var version = Digits(data, 15, 2, "AAMVA version");
+            var versionNumber = int.Parse(version);
             var fields = new List<Field> {
                 new Field("IIN", iin, iin),
-                new Field("AAMVAVersion", version, long.Parse(version)),
+                new Field("AAMVAVersion", version, (long) versionNumber),
             };
             int position = 17;
-            if (int.Parse(version) >= 2) {
+            if (versionNumber >= 2) {
                 var jurisdictionVersion = Digits(data, position, 2, "jurisdiction version");
                 fields.Add(new Field("JurisdictionVersion", jurisdictionVersion, long.Parse(jurisdictionVersion)));
                 position += 2;
             }
             var entries = Digits(data, position, 2, "number of entries");
-            fields.Add(new Field("NumberOfEntries", entries, long.Parse(entries)));
+            var entryCount = int.Parse(entries);
+            fields.Add(new Field("NumberOfEntries", entries, (long) entryCount));
             position += 2;
 
             var elements = new List<KeyValuePair<string, string>>();
             var designators = new List<string>();
-            for (int i = 0; i < int.Parse(entries); i++) {
+            for (int i = 0; i < entryCount; i++) {
                 if (position + 10 > data.Length)
                     throw JavaException.IllegalArgument("DLID: subfile designator " + (i + 1) + " is missing");
                 var designator = data.Substring(position, 10);
@@ -78,7 +80,7 @@ namespace Stubs.Evsanix.Parser
                 throw JavaException.IllegalArgument("DLID: no data elements");
 
             var country = elements.FirstOrDefault(e => e.Key == "DCG").Value?.Trim();
-            var yearFirst = country == "CAN" || int.Parse(version) < 2;
+            var yearFirst = country == "CAN" || versionNumber < 2;
             foreach (var element in elements)
                 fields.Add(new Field(element.Key, element.Value, Value(element.Key, element.Value.Trim(), yearFirst)));
             return fields;

@@ -16,6 +16,14 @@ namespace Stubs.Evsanix.Parser
     {
         const string Characters = "0123456789ABCDEFGHIJKLMNOPQRSTUVWXYZ-. $/+%";
 
+        /// <summary>Dates are read with two-digit years in 2000-2099.</summary>
+        static readonly CultureInfo DateCulture = (CultureInfo) CultureInfo.InvariantCulture.Clone();
+
+        static HibcFormat()
+        {
+            DateCulture.DateTimeFormat.Calendar.TwoDigitYearMax = 2099;
+        }
+
         public static List<Field> Parse(string payload)
         {
             var data = payload;
@@ -157,9 +165,7 @@ namespace Stubs.Evsanix.Parser
                     if (value.Length == 7)
                         date = date.AddHours(int.Parse(value.Substring(5, 2), NumberStyles.None, CultureInfo.InvariantCulture));
                 } else {
-                    var culture = (CultureInfo) CultureInfo.InvariantCulture.Clone();
-                    culture.DateTimeFormat.Calendar.TwoDigitYearMax = 2099;
-                    date = DateTime.ParseExact(value, pattern, culture);
+                    date = DateTime.ParseExact(value, pattern, DateCulture);
                     if (pattern == "MMyy")
                         date = date.AddMonths(1).AddDays(-1);
                 }

@@ -11,7 +11,7 @@ namespace Stubs.Evsanix.Parser
     [JavaClass("com/evsanix/parser/Parser")]
     internal sealed class Parser : NativeHandle
     {
-        Func<string, List<Field>> parse;
+        readonly Func<string, List<Field>> parse;
 
         public Parser(RecognitionContext context, int dataFormat)
         {
@@ -39,13 +39,6 @@ namespace Stubs.Evsanix.Parser
             if (data == null)
                 throw JavaException.NullPointer("data == null");
             return parseString(Encoding.Latin1.GetString(data));
-        }
-
-        protected override void release(long handle)
-        {
-            base.release(handle);
-            if (nativeHandle == 0)
-                parse = null;
         }
     }
 }

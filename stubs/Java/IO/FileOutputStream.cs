@@ -18,11 +18,7 @@ namespace Java.IO
             {
                 stream = new FileStream(file.Path, append ? FileMode.Append : FileMode.Create, FileAccess.Write);
             }
-            catch (System.IO.IOException e)
-            {
-                throw new FileNotFoundException(file.Path + ": open failed: " + e.Message);
-            }
-            catch (System.UnauthorizedAccessException e)
+            catch (System.Exception e) when (e is System.IO.IOException || e is System.UnauthorizedAccessException)
             {
                 throw new FileNotFoundException(file.Path + ": open failed: " + e.Message);
             }

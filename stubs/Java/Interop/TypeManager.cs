@@ -42,7 +42,6 @@ namespace Java.Interop
         /// <summary>The managed type registered for a Java class name (e.g. "com/evsanix/recognition/RecognitionContext").</summary>
         internal static Type GetJavaToManagedType(string javaClass)
         {
-            Stubs.JavaVm.Start();
             var slash = javaClass.LastIndexOf('/');
             if (slash < 0)
                 return null;

@@ -9,22 +9,17 @@ namespace Java.Lang
 {
     public partial class Object
     {
-        IntPtr handle;
-
-        public IntPtr Handle {
-            get { return handle; }
-            private set { handle = value; }
-        }
+        public IntPtr Handle { get; private set; }
 
         protected void SetHandle(IntPtr value, JniHandleOwnership transfer)
         {
-            handle = JavaVm.Attach(this, value, transfer);
+            Handle = JavaVm.Attach(this, value, transfer);
         }
 
         /// <summary>A stand-in that is its own Java object gets a handle for itself when first passed to Java.</summary>
         internal void AttachSelf(IntPtr value)
         {
-            handle = value;
+            Handle = value;
         }
 
         /// <summary>The Java class this wrapper binds (the bound class's class_ref); java.lang.Object here.</summary>

@@ -21,8 +21,8 @@ namespace Stubs.Evsanix.BaseSystem
         {
             if (file == null)
                 throw JavaException.NullPointer("file == null");
-            var path = Path.GetFullPath(file.Path);
-            if (!File.Exists(path) && !Directory.Exists(path))
+            var path = file.AbsolutePath;
+            if (!file.Exists())
                 return 0;
             return new DriveInfo(path).AvailableFreeSpace;
         }
@@ -51,9 +51,8 @@ namespace Stubs.Evsanix.BaseSystem
         public static Android.Graphics.Point getDisplaySize(Android.Content.Context context)
         {
             Check(context);
-            var turned = (Device.DisplayRotation & 1) == 1;
-            return new Android.Graphics.Point(turned ? Device.DisplayHeightPixels : Device.DisplayWidthPixels,
-                turned ? Device.DisplayWidthPixels : Device.DisplayHeightPixels);
+            var metrics = new Android.Util.DisplayMetrics();
+            return new Android.Graphics.Point(metrics.WidthPixels, metrics.HeightPixels);
         }
 
         public static bool isDisplayLandscape(Android.Content.Context context)
