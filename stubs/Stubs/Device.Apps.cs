@@ -41,7 +41,6 @@ namespace Stubs
                 dialogs = new List<Dialog>();
                 popups = new List<PopupWindow>();
                 pageAnswers = new Dictionary<string, string>();
-                resources = null;
                 // The system's connectivity broadcast is sticky: a receiver registered for it gets the last one at once.
                 stickyBroadcasts = new Dictionary<string, Intent> { { Android.Net.ConnectivityManager.ConnectivityAction, new Intent(Android.Net.ConnectivityManager.ConnectivityAction) } };
             }
@@ -59,8 +58,6 @@ namespace Stubs
             lock (appsLock)
                 return activities.FirstOrDefault() == activity;
         }
-
-        static string NameOf(Type type) => type.Name;
 
         /// <summary>The process starts (on the UI thread): routes the link, creates the Application, launches the first activity.</summary>
         static void Launch(string link)
@@ -88,7 +85,7 @@ namespace Stubs
                 intent.AddCategory(Intent.CategoryBrowsable);
                 intent.ComponentType = target;
             }
-            Event("activity", "start " + NameOf(intent.ComponentType));
+            Event("activity", "start " + intent.ComponentType.Name);
             Android.Runtime.ResourceIdManager.UpdateIdValues();
             var applicationType = types.FirstOrDefault(t => t.IsDefined(typeof(ApplicationAttribute), false));
             var application = applicationType == null ? new Application() : (Application)Activator.CreateInstance(applicationType);
@@ -115,7 +112,7 @@ namespace Stubs
         {
             if (intent.ComponentType != null)
             {
-                Event("activity", "start " + NameOf(intent.ComponentType));
+                Event("activity", "start " + intent.ComponentType.Name);
                 Post(() => LaunchActivity(intent, from as Activity, requestCode));
                 return;
             }
@@ -184,7 +181,7 @@ namespace Stubs
                 if (!activities.Remove(activity))
                     return false;
             }
-            Event("activity", "finish " + NameOf(activity.GetType()));
+            Event("activity", "finish " + activity.GetType().Name);
             return true;
         }
 

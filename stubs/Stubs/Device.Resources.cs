@@ -91,7 +91,12 @@ namespace Stubs
         internal static string StringResource(int id)
         {
             string name = ResourceName("String", id);
-            return name != null && Values.TryGetValue("string/" + name, out var e) ? StringValue(e.Value) : null;
+            return name == null ? null : StringByName(name);
+        }
+
+        static string StringByName(string name)
+        {
+            return Values.TryGetValue("string/" + name, out var e) ? StringValue(e.Value) : null;
         }
 
         internal static int? ColorResource(int id)
@@ -113,8 +118,8 @@ namespace Stubs
         /// <summary>An attribute's value: a @string/NAME reference gives that string, anything else is itself.</summary>
         internal static string ResolveValue(string value)
         {
-            if (value != null && value.StartsWith("@string/") && Values.TryGetValue("string/" + value.Substring("@string/".Length), out var e))
-                return StringValue(e.Value);
+            if (value != null && value.StartsWith("@string/"))
+                return StringByName(value.Substring("@string/".Length)) ?? value;
             return value;
         }
 

@@ -121,7 +121,7 @@ namespace Stubs
             }
             foreach (var assembly in candidates)
             {
-                if (assembly == typeof(Device).Assembly || IsPlatformAssembly(assembly.GetName()))
+                if (IsPlatformAssembly(assembly.GetName()))
                     continue;
                 if (TypesOf(assembly).Any(t => t.IsDefined(typeof(Android.App.ApplicationAttribute), false)
                     || (t.GetCustomAttribute<Android.App.ActivityAttribute>(false)?.MainLauncher ?? false)))
@@ -345,7 +345,6 @@ namespace Stubs
             Stop();
             DataDir = Path.GetFullPath(dataDir ?? "device-data");
             Directory.CreateDirectory(DataDir);
-            manifest = null;
             ResetStatics();
             ResetApps();
             ResetSensors();

@@ -7,7 +7,6 @@ namespace Android.App
     public class ActionBar : Java.Lang.Object
     {
         readonly Activity activity;
-        bool showHome = true, showTitle = true, showCustom;
 
         internal ActionBar(Activity activity)
         {
@@ -16,17 +15,14 @@ namespace Android.App
 
         public void SetDisplayShowHomeEnabled(bool showHome)
         {
-            this.showHome = showHome;
         }
 
         public void SetDisplayShowTitleEnabled(bool showTitle)
         {
-            this.showTitle = showTitle;
         }
 
         public void SetDisplayShowCustomEnabled(bool showCustom)
         {
-            this.showCustom = showCustom;
         }
 
         public void SetCustomView(int resId)

@@ -13,10 +13,7 @@ namespace Android.App
     {
         protected Dialog(Context context)
         {
-            Context = context;
         }
-
-        internal Context Context { get; }
 
         internal bool Cancelable { get; private set; } = true;
 

@@ -58,8 +58,6 @@ namespace Android.Content
             Type = o.Type;
             Component = o.Component;
             ComponentType = o.ComponentType;
-            Package = o.Package;
-            Flags = o.Flags;
             categories.AddRange(o.categories);
             if (o.extras != null)
                 extras = new Bundle(o.extras);
@@ -72,8 +70,6 @@ namespace Android.Content
         public Uri Data { get; private set; }
         public string Type { get; private set; }
         public ComponentName Component { get; private set; }
-        internal string Package { get; private set; }
-        internal ActivityFlags Flags { get; private set; }
 
         /// <summary>A copy of the extras, or null when there are none.</summary>
         public Bundle Extras => extras == null ? null : new Bundle(extras);
@@ -114,13 +110,11 @@ namespace Android.Content
 
         public Intent SetPackage(string packageName)
         {
-            Package = packageName;
             return this;
         }
 
         public Intent SetFlags(ActivityFlags flags)
         {
-            Flags = flags;
             return this;
         }
 

@@ -4,15 +4,12 @@ namespace Android.Graphics
 {
     public class Paint : Java.Lang.Object
     {
-        Style style = Style.Fill;
-
         public Color Color { get; set; }
 
         public float StrokeWidth { get; set; }
 
         public void SetStyle(Style style)
         {
-            this.style = style;
         }
 
         public sealed class Style : Java.Lang.Object
@@ -24,7 +21,6 @@ namespace Android.Graphics
                 this.name = name;
             }
 
-            internal static Style Fill { get; } = new Style("FILL");
             public static Style Stroke { get; } = new Style("STROKE");
 
             public override string ToString()
@@ -49,32 +45,14 @@ namespace Android.Graphics
     {
         public Rect(int left, int top, int right, int bottom)
         {
-            Left = left;
-            Top = top;
-            Right = right;
-            Bottom = bottom;
         }
-
-        internal int Left { get; }
-        internal int Top { get; }
-        internal int Right { get; }
-        internal int Bottom { get; }
     }
 
     public sealed class RectF : Java.Lang.Object
     {
         public RectF(Rect r)
         {
-            Left = r.Left;
-            Top = r.Top;
-            Right = r.Right;
-            Bottom = r.Bottom;
         }
-
-        internal float Left { get; }
-        internal float Top { get; }
-        internal float Right { get; }
-        internal float Bottom { get; }
     }
 
     public class PorterDuff : Java.Lang.Object

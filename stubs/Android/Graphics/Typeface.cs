@@ -7,11 +7,8 @@ namespace Android.Graphics
 {
     public class Typeface : Java.Lang.Object
     {
-        readonly byte[] font;
-
-        internal Typeface(byte[] font, TypefaceStyle style)
+        Typeface(TypefaceStyle style)
         {
-            this.font = font;
             Style = style;
         }
 
@@ -23,13 +20,13 @@ namespace Android.Graphics
             string file = mgr.PathOf(path);
             if (!File.Exists(file))
                 throw new Java.Lang.RuntimeException("Font asset not found " + path);
-            return new Typeface(File.ReadAllBytes(file), TypefaceStyle.Normal);
+            return new Typeface(TypefaceStyle.Normal);
         }
 
         /// <summary>The same font in another style.</summary>
         internal Typeface WithStyle(TypefaceStyle style)
         {
-            return style == Style ? this : new Typeface(font, style);
+            return style == Style ? this : new Typeface(style);
         }
     }
 

@@ -18,10 +18,7 @@ namespace Android.Hardware
 
         internal Camera(int cameraId)
         {
-            CameraId = cameraId;
         }
-
-        internal int CameraId { get; }
 
         /// <summary>A copy of the camera's current parameters.</summary>
         public Parameters GetParameters()

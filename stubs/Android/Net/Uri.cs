@@ -19,7 +19,6 @@ namespace Android.Net
             int fragment = rest.IndexOf('#');
             if (fragment >= 0)
                 rest = rest.Substring(0, fragment);
-            SchemeSpecificPart = rest;
             if (Scheme != null && !rest.StartsWith("/"))
                 return;
             if (rest.StartsWith("//"))
@@ -40,7 +39,6 @@ namespace Android.Net
         internal string Scheme { get; }
         public string Host { get; }
         public string Path { get; }
-        internal string SchemeSpecificPart { get; }
 
         public static Uri Parse(string uriString)
         {

@@ -4,11 +4,8 @@ namespace Android.OS
 {
     public static class StrictMode
     {
-        static VmPolicy vmPolicy;
-
         public static void SetVmPolicy(VmPolicy policy)
         {
-            vmPolicy = policy;
         }
 
         public sealed class VmPolicy : Java.Lang.Object

@@ -81,26 +81,18 @@ namespace Android.Views
 
         public event EventHandler Click;
 
-        /// <summary>Runs the view's click handlers (and its android:onClick method); true when there was one.</summary>
-        internal bool PerformClick()
+        /// <summary>Runs the view's click handlers (and its android:onClick method).</summary>
+        internal void PerformClick()
         {
-            bool handled = false;
-            if (Click != null)
-            {
-                Click(this, EventArgs.Empty);
-                handled = true;
-            }
-            if (onClick != null)
-            {
-                var method = Context.GetType().GetMethods(BindingFlags.Public | BindingFlags.NonPublic | BindingFlags.Instance)
-                    .FirstOrDefault(m => (m.GetCustomAttribute<ExportAttribute>()?.Name ?? (m.IsDefined(typeof(ExportAttribute)) ? m.Name : null)) == onClick
-                        && m.GetParameters().Length == 1 && m.GetParameters()[0].ParameterType == typeof(View));
-                if (method == null)
-                    throw new InvalidOperationException("Could not find method " + onClick + "(View) in " + Context.GetType().FullName + " for onClick");
-                method.Invoke(Context, new object[] { this });
-                handled = true;
-            }
-            return handled;
+            Click?.Invoke(this, EventArgs.Empty);
+            if (onClick == null)
+                return;
+            var method = Context.GetType().GetMethods(BindingFlags.Public | BindingFlags.NonPublic | BindingFlags.Instance)
+                .FirstOrDefault(m => m.GetCustomAttribute<ExportAttribute>() is ExportAttribute export && (export.Name ?? m.Name) == onClick
+                    && m.GetParameters() is var p && p.Length == 1 && p[0].ParameterType == typeof(View));
+            if (method == null)
+                throw new InvalidOperationException("Could not find method " + onClick + "(View) in " + Context.GetType().FullName + " for onClick");
+            method.Invoke(Context, new object[] { this });
         }
 
         public void SetOnTouchListener(IOnTouchListener l)
@@ -120,17 +112,11 @@ namespace Android.Views
 
         public void SetBackgroundColor(Color color)
         {
-            BackgroundColor = color;
         }
-
-        internal Color BackgroundColor { get; private set; }
 
         public void SetLayerType(LayerType layerType, Paint paint)
         {
-            LayerType = layerType;
         }
-
-        internal LayerType LayerType { get; private set; }
 
         public ScrollbarStyles ScrollBarStyle { get; set; }
 
@@ -175,9 +161,9 @@ namespace Android.Views
         }
 
         /// <summary>This view or the first view below it (depth first) that matches.</summary>
-        internal virtual View Find(Func<View, bool> match)
+        internal View Find(Func<View, bool> match)
         {
-            return match(this) ? this : null;
+            return match(this) ? this : (this as ViewGroup)?.Descendants().FirstOrDefault(match);
         }
 
         public interface IOnTouchListener

@@ -47,19 +47,6 @@ namespace Android.Views
 
         protected abstract override void OnLayout(bool changed, int l, int t, int r, int b);
 
-        internal override View Find(Func<View, bool> match)
-        {
-            if (match(this))
-                return this;
-            foreach (var child in children.ToArray())
-            {
-                var found = child.Find(match);
-                if (found != null)
-                    return found;
-            }
-            return null;
-        }
-
         /// <summary>Every view below this one, depth first.</summary>
         internal IEnumerable<View> Descendants()
         {

@@ -1,5 +1,5 @@
-// Stand-in for android.view.Window (Android.Views.Window of Mono.Android): an activity's window: its
-// features and flags, and the decor view holding the action bar's custom view and the content.
+// Stand-in for android.view.Window (Android.Views.Window of Mono.Android): an activity's window: the decor
+// view holding the action bar's custom view and the content (features and flags change nothing here).
 using System.Linq;
 using Android.Content;
 using Android.Widget;
@@ -9,8 +9,6 @@ namespace Android.Views
     public class Window : Java.Lang.Object
     {
         readonly FrameLayout decor;
-        WindowFeatures features;
-        WindowManagerFlags flags;
         bool hasContent, shown;
 
         internal Window(Context context)
@@ -25,13 +23,11 @@ namespace Android.Views
         {
             if (hasContent)
                 throw new Java.Lang.RuntimeException("requestFeature() must be called before adding content");
-            features |= featureId;
             return true;
         }
 
         public void AddFlags(WindowManagerFlags flags)
         {
-            this.flags |= flags;
         }
 
         internal void SetContent(View view)

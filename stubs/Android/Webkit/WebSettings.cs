@@ -23,24 +23,17 @@ namespace Android.Webkit
         public bool SavePassword { get; set; }
         public bool SaveFormData { get; set; }
 
-        internal bool SupportMultipleWindows { get; private set; }
-        internal bool SupportsZoom { get; private set; } = true;
-        internal PluginState Plugins { get; private set; }
-        internal RenderPriority Priority { get; private set; }
-        internal LayoutAlgorithm Algorithm { get; private set; }
-        internal bool SmoothTransition { get; private set; }
-        internal string AppCachePath { get; private set; }
-        internal bool AppCacheEnabled { get; private set; }
+        bool supportsZoom = true;
 
-        public void SetSupportMultipleWindows(bool support) => SupportMultipleWindows = support;
-        public void SetSupportZoom(bool support) => SupportsZoom = support;
-        public bool SupportZoom() => SupportsZoom;
-        public void SetPluginState(PluginState state) => Plugins = state;
-        public void SetRenderPriority(RenderPriority priority) => Priority = priority;
-        public void SetLayoutAlgorithm(LayoutAlgorithm l) => Algorithm = l;
-        public void SetEnableSmoothTransition(bool enable) => SmoothTransition = enable;
-        public void SetAppCachePath(string appCachePath) => AppCachePath = appCachePath;
-        public void SetAppCacheEnabled(bool flag) => AppCacheEnabled = flag;
+        public void SetSupportMultipleWindows(bool support) { }
+        public void SetSupportZoom(bool support) => supportsZoom = support;
+        public bool SupportZoom() => supportsZoom;
+        public void SetPluginState(PluginState state) { }
+        public void SetRenderPriority(RenderPriority priority) { }
+        public void SetLayoutAlgorithm(LayoutAlgorithm l) { }
+        public void SetEnableSmoothTransition(bool enable) { }
+        public void SetAppCachePath(string appCachePath) { }
+        public void SetAppCacheEnabled(bool flag) { }
 
         public enum PluginState
         {

@@ -154,7 +154,7 @@ namespace Android.Webkit
             {
                 const string assets = "/android_asset/";
                 string path = uri.Path ?? "";
-                string file = path.StartsWith(assets) ? System.IO.Path.Combine(Device.AppDir, "Assets", path.Substring(assets.Length)) : path;
+                string file = path.StartsWith(assets) ? new Android.Content.Res.AssetManager().PathOf(path.Substring(assets.Length)) : path;
                 if (!File.Exists(file))
                     return (ClientError.FileNotFound, "net::ERR_FILE_NOT_FOUND");
             }

@@ -4,13 +4,8 @@ namespace Android.Graphics.Drawables
 {
     public class Drawable : Java.Lang.Object
     {
-        internal Color? FilterColor { get; private set; }
-        internal PorterDuff.Mode FilterMode { get; private set; }
-
         public void SetColorFilter(Color color, PorterDuff.Mode mode)
         {
-            FilterColor = color;
-            FilterMode = mode;
         }
     }
 }
