@@ -39,14 +39,15 @@ namespace Java.Interop {
 			// that are never used cost nothing.
 			if (package_com_evsanix_barcodepicker_mappings == null) {
 				// Each entry reads javaName:managedName; the Java side uses slashes and the
-				// managed side uses dots.
+				// managed side uses dots. The runtime binary-searches the entries, so they stay in
+				// ordinal order of their Java names.
 				package_com_evsanix_barcodepicker_mappings = new string[]{
 					"com/evsanix/barcodepicker/BarcodePicker:EvsanixBarcodePicker.Android.BarcodePicker",
 					"com/evsanix/barcodepicker/BarcodePickerActivity:EvsanixBarcodePicker.Android.BarcodePickerActivity",
 					"com/evsanix/barcodepicker/BarcodePickerExternalActivity:EvsanixBarcodePicker.Android.BarcodePickerExternalActivity",
+					"com/evsanix/barcodepicker/EvsanixLicense:EvsanixBarcodePicker.Android.EvsanixLicense",
 					"com/evsanix/barcodepicker/ListenerList:EvsanixBarcodePicker.Android.ListenerList",
 					"com/evsanix/barcodepicker/ScanAreaSettings:EvsanixBarcodePicker.Android.ScanAreaSettings",
-					"com/evsanix/barcodepicker/EvsanixLicense:EvsanixBarcodePicker.Android.EvsanixLicense",
 					"com/evsanix/barcodepicker/ScanOverlay:EvsanixBarcodePicker.Android.ScanOverlay",
 					"com/evsanix/barcodepicker/ScanSettings:EvsanixBarcodePicker.Android.ScanSettings",
 				};
