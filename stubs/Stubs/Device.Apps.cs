@@ -27,6 +27,7 @@ namespace Stubs
         static List<Dialog> dialogs = new List<Dialog>();
         static List<PopupWindow> popups = new List<PopupWindow>();
         static Dictionary<string, string> pageAnswers = new Dictionary<string, string>();
+        static int pendingLaunches;
 
         /// <summary>The process's own state back to nothing (a fresh process on the device).</summary>
         static void ResetApps()
@@ -41,6 +42,7 @@ namespace Stubs
                 dialogs = new List<Dialog>();
                 popups = new List<PopupWindow>();
                 pageAnswers = new Dictionary<string, string>();
+                pendingLaunches = 0;
                 // The system's connectivity broadcast is sticky: a receiver registered for it gets the last one at once.
                 stickyBroadcasts = new Dictionary<string, Intent> { { Android.Net.ConnectivityManager.ConnectivityAction, new Intent(Android.Net.ConnectivityManager.ConnectivityAction) } };
             }
@@ -113,7 +115,14 @@ namespace Stubs
             if (intent.ComponentType != null)
             {
                 Event("activity", "start " + intent.ComponentType.Name);
-                Post(() => LaunchActivity(intent, from as Activity, requestCode));
+                lock (appsLock)
+                    pendingLaunches++;
+                Post(() =>
+                {
+                    lock (appsLock)
+                        pendingLaunches--;
+                    LaunchActivity(intent, from as Activity, requestCode);
+                });
                 return;
             }
             var app = OutsideApps.FirstOrDefault(a => a.Handles(intent))
@@ -185,14 +194,21 @@ namespace Stubs
             return true;
         }
 
-        /// <summary>The finished activity's result goes to its caller, then the activity below comes back on screen.</summary>
+        /// <summary>
+        /// The finished activity's result goes to its caller, then the activity below comes back on screen (none
+        /// and none being started: the home screen).
+        /// </summary>
         static void ReturnTo(Activity finished)
         {
             DeliverResult(finished);
             var next = TopActivity;
             if (next == null)
             {
-                Event("app", "no activity left, home screen");
+                lock (appsLock)
+                {
+                    if (pendingLaunches == 0)
+                        Event("app", "no activity left, home screen");
+                }
                 return;
             }
             if (!next.Started)

@@ -117,10 +117,12 @@ namespace ObmeRen
             /// <summary>
             /// Builds the barcode detector and a back-facing camera source with a requested 640x480
             /// preview, 30 fps and autofocus. A detector that isn't operational yet is only logged,
-            /// and the source is still built.
+            /// and the source is still built. A source already built is kept: resuming starts it
+            /// again, and OnDestroy releases it.
             /// </summary>
             void doWork()
             {
+            if (mCameraSource != null) return;
             BarcodeDetector barcodeDetector = new BarcodeDetector.Builder(Android.App.Application.Context)
             .Build();
             // MultiProcessor asks the factory for a separate tracker for each barcode it detects.
@@ -176,9 +178,8 @@ namespace ObmeRen
         }
 
         /// <summary>
-        /// Stores the inverse of isEnable in isTorch, then picks a supported flash mode by its
-        /// position in the list. A list with fewer than four entries throws, and the exception is
-        /// logged.
+        /// Stores the inverse of isEnable in isTorch, then sets the torch or off flash mode. A
+        /// camera without them throws, and the exception is logged.
         /// </summary>
         private void setFlash(bool isEnable)
         {
@@ -191,8 +192,7 @@ namespace ObmeRen
                     return;
                 }
                 var cameraParam = camera.GetParameters();
-                var flashModes = camera.GetParameters().SupportedFlashModes;
-                cameraParam.FlashMode = isTorch? flashModes[3] : flashModes[0];
+                cameraParam.FlashMode = isTorch? Android.Hardware.Camera.Parameters.FlashModeTorch : Android.Hardware.Camera.Parameters.FlashModeOff;
                 camera.SetParameters(cameraParam);
             }
             catch (Exception e)
@@ -203,8 +203,8 @@ namespace ObmeRen
         }
 
         /// <summary>
-        /// Picks the focus mode at position 4 of the supported list. A shorter list throws, and the
-        /// exception is logged.
+        /// Sets the continuous-picture focus mode. A camera without it throws, and the exception is
+        /// logged.
         /// </summary>
         public void setAutoFocus()  {
             try
@@ -214,8 +214,7 @@ namespace ObmeRen
                     return;
                 }
                 var cameraParam = camera.GetParameters();
-                var focusModes = camera.GetParameters().SupportedFocusModes;
-                cameraParam.FocusMode = focusModes[4];
+                cameraParam.FocusMode = Android.Hardware.Camera.Parameters.FocusModeContinuousPicture;
                 camera.SetParameters(cameraParam);
             }
             catch (Exception e)
@@ -343,9 +342,11 @@ namespace ObmeRen
             /// <summary>
             /// SetResult has to come before Finish, or the caller won't receive the scanned value.
             /// changeColor posts to the UI thread because this callback comes from the detector.
+            /// Once the activity is finishing, later frames and other barcodes are ignored.
             /// </summary>
             public override void OnUpdate (Android.Gms.Vision.Detector.Detections detections, Java.Lang.Object item)
             {
+                if (_activity.IsFinishing) return;
                 changeColor();
                 var scannedData = item.JavaCast<Barcode> ().RawValue;
                 Android.Content.Intent dataIntent = new Android.Content.Intent();

@@ -77,6 +77,7 @@ namespace ObmeRen
 
                 apiClient.Connect();
                 var result = await LocationServices.SettingsApi.CheckLocationSettingsAsync(apiClient, builder.Build());
+                apiClient.Disconnect();
 
                 switch (result.Status.StatusCode)
                 {
@@ -182,10 +183,10 @@ namespace ObmeRen
             Location location = _LocationManager.GetLastKnownLocation(locationProvider);
             if (location != null)
             {
-                // double.ToString uses the current culture, so the decimal separator follows the
-                // device locale.
-                Helper.currentLat = location.Latitude.ToString();
-                Helper.currentLong = location.Longitude.ToString();
+                // The invariant culture keeps a dot as the decimal separator whatever the device
+                // locale.
+                Helper.currentLat = location.Latitude.ToString(System.Globalization.CultureInfo.InvariantCulture);
+                Helper.currentLong = location.Longitude.ToString(System.Globalization.CultureInfo.InvariantCulture);
                 Helper.isLocationReadyToPublish = true;
                 if (_webview != null)
                 {
@@ -210,8 +211,8 @@ namespace ObmeRen
                     _LocationManager.RemoveUpdates(this);
                 }
 
-                Helper.currentLat = location.Latitude.ToString();
-                Helper.currentLong = location.Longitude.ToString();
+                Helper.currentLat = location.Latitude.ToString(System.Globalization.CultureInfo.InvariantCulture);
+                Helper.currentLong = location.Longitude.ToString(System.Globalization.CultureInfo.InvariantCulture);
                 Helper.isLocationReadyToPublish = true;
                 if (_webview != null)
                 {

@@ -26,6 +26,7 @@ namespace ObmeRen
         static public int ContactsRequestCode = 2;
         static public int StorageRequestCode = 3;
         static public int CameraRequestCode = 4;
+        static public int PhoneRequestCode = 5;
         /// <summary>
         /// Only coarse location is checked and requested.
         /// </summary>
@@ -171,9 +172,7 @@ namespace ObmeRen
                     }
                     else
                     {
-                        // Code 1 here is also LocationRequestCode's value, so both results arrive
-                        // under one code.
-                        currentActivity.RequestPermissions(PhonePermission, 1);
+                        currentActivity.RequestPermissions(PhonePermission, PhoneRequestCode);
                     }
                         });
                     return AskRuntimePermission.permissionAsking;
@@ -211,6 +210,9 @@ namespace ObmeRen
                     break;
                 case TypeOfPermission.contacts:
                     permissionRequestCode = ContactsRequestCode;
+                    break;
+                case TypeOfPermission.callPhone:
+                    permissionRequestCode = PhoneRequestCode;
                     break;
             }
             PermissionRequestDialog = new AlertDialog.Builder(currentActivity)

@@ -40,7 +40,7 @@ namespace ObmeRen
                     DefaultNotificationFactory defaultNotificationFactory = new DefaultNotificationFactory(this);
                     defaultNotificationFactory.SmallIconId = Resource.Drawable.notification_icon;
                     defaultNotificationFactory.LargeIcon = Resource.Mipmap.logo;
-                    defaultNotificationFactory.Color = Resource.Color.toolbarColor;
+                    defaultNotificationFactory.Color = Android.Support.V4.Content.ContextCompat.GetColor(this, Resource.Color.toolbarColor);
                 airship.PushManager.NotificationFactory = defaultNotificationFactory;
 
                 // A policy with no detections set, so VM strict-mode checks report nothing.

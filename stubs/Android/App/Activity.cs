@@ -42,6 +42,9 @@ namespace Android.App
 
         public LayoutInflater LayoutInflater => LayoutInflater.From(this);
 
+        /// <summary>True once Finish was called.</summary>
+        public bool IsFinishing => Finishing;
+
         /// <summary>True for the activity at the bottom of the app's stack.</summary>
         public bool IsTaskRoot => Device.IsTaskRoot(this);
 

@@ -37,6 +37,8 @@ namespace Android.Hardware
 
         public class Parameters : Java.Lang.Object
         {
+            public const string FlashModeOff = "off", FlashModeTorch = "torch", FocusModeContinuousPicture = "continuous-picture";
+
             public IList<string> SupportedFlashModes => new List<string> { "off", "auto", "on", "torch" };
 
             public IList<string> SupportedFocusModes => new List<string> { "auto", "infinity", "macro", "continuous-video", "continuous-picture" };

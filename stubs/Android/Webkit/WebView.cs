@@ -72,8 +72,10 @@ namespace Android.Webkit
         {
         }
 
+        /// <summary>Whether tools on a computer may inspect the app's web views: prints "[webview] contents debugging on|off".</summary>
         public static void SetWebContentsDebuggingEnabled(bool enabled)
         {
+            Device.Event("webview", "contents debugging " + (enabled ? "on" : "off"));
         }
 
         /// <summary>Runs a "javascript:" URL in the page, or starts loading the URL (the page loads on the UI thread).</summary>

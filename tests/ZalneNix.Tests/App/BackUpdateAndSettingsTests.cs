@@ -49,8 +49,9 @@ namespace ZalneNix.Tests.App
             AssertInOrder("[webview] load " + Home + "/b", "[webview] load " + Home + "/a");
             Assert.Equal(Home + "/a", Device.CurrentWebView.Url);
             Device.FullScreen();
+            Assert.DoesNotContain("[page] full screen ended", Events);
             Device.Back();
-            AssertInOrder("[view] customViewContainer visible", "[view] layoutMainFrame visible", "[view] customViewContainer gone");
+            AssertInOrder("[view] customViewContainer visible", "[view] layoutMainFrame visible", "[view] customViewContainer gone", "[page] full screen ended");
         }
 
         [Theory]

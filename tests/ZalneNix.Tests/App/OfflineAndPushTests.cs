@@ -22,6 +22,10 @@ namespace ZalneNix.Tests.App
             Assert.Contains(ErrorPage, During(() => Device.SetNetwork(false)));
             Assert.Contains(ErrorPage, During(() => Device.Open(Home + "/orders")));
             Assert.Equal("[webview] load " + Home + "/orders", FirstLoad(During(() => Device.SetNetwork(true))));
+            // Under another screen the main one hears of the network once it is back on top.
+            Device.Open(Home + "/PartnerResources/Pages/Learning.aspx");
+            Assert.DoesNotContain(ErrorPage, During(() => Device.SetNetwork(false)));
+            Assert.Contains(ErrorPage, During(() => Device.Tap("home_ll")));
         }
 
         [Fact]
@@ -78,7 +82,7 @@ namespace ZalneNix.Tests.App
             {
                 Start();
                 AssertInOrder("[push] took off, channel ", "[push] user notifications enabled",
-                    "[push] notification factory small icon notification_icon, large icon logo, color toolbarColor");
+                    "[push] notification factory small icon notification_icon, large icon logo, color #FFC9001C");
                 string channel = Device.Log.First(l => l.StartsWith("[push] took off")).Split(' ').Last();
                 ZalneNixConstants.Push_Hybris_Api_GeoLocationUrl = host;
                 SignIn();

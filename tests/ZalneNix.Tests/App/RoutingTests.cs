@@ -25,6 +25,7 @@ namespace ZalneNix.Tests.App
             Device.Open("https://www.linkedin.com/x");
             Device.Open(Home + "/PartnerResources/Pages/Learning.aspx");
             Assert.Equal("ZalneNixBrowserActivity", Device.TopActivity.GetType().Name);
+            Assert.DoesNotContain("[webview] contents debugging on", Events); // not a debuggable build
             Device.Tap("home_ll");
             Device.Open(Home + "/orders/7");
             AssertInOrder("[intent] DIAL tel:5551234 (dialer)", "[intent] VIEW mailto:a@b.example (mail)",
@@ -45,6 +46,17 @@ namespace ZalneNix.Tests.App
             Device.Open(url);
             AssertInOrder("[activity] start ZalneNixBrowserActivity", "[webview] load " + url);
             Assert.DoesNotContain("[intent] VIEW " + url, Events);
+        }
+
+        [Fact]
+        public void ARefusedPhonePermission_IsNotTakenForARefusedLocation()
+        {
+            Start();
+            Device.Allow();
+            Device.Open("tel:5551234");
+            Device.Deny();
+            Assert.Contains("CALL_PHONE denied", Events);
+            Assert.DoesNotContain("setNoDeviceLocation", Events);
         }
 
         [Fact]

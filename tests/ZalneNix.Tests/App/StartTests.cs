@@ -13,6 +13,8 @@ namespace ZalneNix.Tests.App
             Start();
             AssertInOrder("[activity] start SplashActivity", "content=[Splash]", "[activity] start ZalneNixMainActivity",
                 "[webview] load " + Home, "[script] mobile_update_flags()");
+            Assert.Contains("[activity] finish SplashActivity", Events); // back on the main screen leaves the app
+            Assert.DoesNotContain("[app] no activity left", Events);
             Assert.EndsWith(";TelriRa_Mobile_for_Android_Phone", Device.CurrentWebView.Settings.UserAgentString);
         }
 

@@ -1,4 +1,5 @@
 using System;
+using System.Globalization;
 using System.IO;
 using System.Linq;
 using System.Threading.Tasks;
@@ -23,9 +24,12 @@ namespace ZalneNix.Tests.App
             StartToThePrompt();
             Device.Deny();
             Device.Choose();
+            Device.Deny();
+            Device.Choose();
             Device.Allow();
             Device.ResultOk("content://media/external/images/7");
-            AssertInOrder("[permission] android.permission.CAMERA requested", "[intent] CHOOSER \"Select source\": GET_CONTENT */* also IMAGE_CAPTURE",
+            AssertInOrder("[permission] android.permission.CAMERA denied", "[page] no file chosen",
+                "[permission] android.permission.CAMERA requested", "[intent] CHOOSER \"Select source\": GET_CONTENT */* also IMAGE_CAPTURE",
                 "[page] file chosen: content://media/external/images/7");
         }
 
@@ -49,19 +53,29 @@ namespace ZalneNix.Tests.App
             Assert.Matches(page, Device.Log.Last(l => l.StartsWith("[page]")));
         }
 
+        // The page reads the position with a decimal point, whatever the phone's language.
         [Fact]
         public void Location_SendsThePositionToThePageAndKeepsItForTheSignIn()
         {
-            StartToThePrompt();
-            Device.SetLocation(32.9, -96.8);
-            Device.Allow();
-            WaitFor("setDeviceLocation");
-            Device.SetLocation(33, -97);
-            WaitFor("setDeviceLocation(\"33\"");
+            var culture = CultureInfo.DefaultThreadCurrentCulture;
+            try
+            {
+                CultureInfo.DefaultThreadCurrentCulture = new CultureInfo("de-DE");
+                StartToThePrompt();
+                Device.SetLocation(32.9, -96.8);
+                Device.Allow();
+                WaitFor("setDeviceLocation");
+                Device.SetLocation(33.5, -97.25);
+                WaitFor("setDeviceLocation(\"33");
+            }
+            finally
+            {
+                CultureInfo.DefaultThreadCurrentCulture = culture;
+            }
             AssertInOrder("[location] settings check: location on", "[script] setDeviceLocation(\"32.9\",\"-96.8\");",
-                "[location] updates removed", "[script] setDeviceLocation(\"33\",\"-97\");");
+                "[location] updates removed", "[script] setDeviceLocation(\"33.5\",\"-97.25\");");
             Assert.True(Helper.isLocationReadyToPublish);
-            Assert.Equal(("33", "-97"), (Helper.currentLat, Helper.currentLong));
+            Assert.Equal(("33.5", "-97.25"), (Helper.currentLat, Helper.currentLong));
         }
 
         [Theory]

@@ -67,11 +67,11 @@ namespace ZalneNix.Shared
                     return UpdateType.None;
                 }
 
-                // The first two parts are compared as one decimal, so "1.10" reads as 1.1 and
-                // ranks below "1.9" (1.9). Parsing follows the current culture's decimal
-                // separator; a failed parse falls to the catch and returns None.
-                var current2 = Convert.ToDouble(string.Join(".", current.Take(2)));
-                var recent2 = Convert.ToDouble(string.Join(".", recent.Take(2)));
+                // The first two parts are compared as whole numbers, major then minor, so "1.10"
+                // ranks above "1.9"; a missing minor counts as 0. A failed parse falls to the catch
+                // and returns None.
+                var current2 = new Version(Convert.ToInt32(current[0]), current.Length > 1 ? Convert.ToInt32(current[1]) : 0);
+                var recent2 = new Version(Convert.ToInt32(recent[0]), recent.Length > 1 ? Convert.ToInt32(recent[1]) : 0);
 
                 if (current2 < recent2)
                 {

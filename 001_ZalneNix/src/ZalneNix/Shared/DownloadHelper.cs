@@ -39,7 +39,7 @@ namespace ZalneNix.Shared
 
     /// <summary>
     /// Shared static state: Url, DownloadPath and ReportProgress are overwritten per call, so
-    /// overlapping downloads report and save with the most recent values.
+    /// overlapping downloads report with the most recent values; each saves into its own folder.
     /// </summary>
     public class DownloadHelper
     {
@@ -61,8 +61,8 @@ namespace ZalneNix.Shared
         public async static Task<int> CreateDownloadTask(string cookies, string urlToDownload, string fileName,
             IProgress<DownloadBytesProgress> progressReporter, string downloadPath)
         {
-            // DownloadDataAsync only starts the transfer, so this method returns before the
-            // completed handler runs and normally returns 0, not the byte count.
+            // Returns once the transfer has ended and the completed handler has written the file,
+            // with the byte count (0 when it failed).
             var receivedBytes = 0;
             try
             {
@@ -75,8 +75,7 @@ namespace ZalneNix.Shared
                 // signed-in user.
                 webClient.Headers.Add("Cookie", cookies);
                 webClient.DownloadProgressChanged += client_DownloadProgressChanged;
-                // Runs when the transfer ends; it reads the static DownloadPath at that moment, so
-                // a later call can redirect where this file is written.
+                // Runs when the transfer ends and writes the file into this call's downloadPath.
                 webClient.DownloadDataCompleted += (s, e) =>
                 {
                     Task.Yield();
@@ -85,7 +84,7 @@ namespace ZalneNix.Shared
                         //Create the file here.
                         byte[] bytes = e.Result;
 
-                        var baseDownloadPath = DownloadPath;
+                        var baseDownloadPath = downloadPath;
                         var fileKnownFileName = fileName;
                         string destinationPath = Path.Combine(baseDownloadPath, fileKnownFileName);
                         receivedBytes = e.Result.Length;
@@ -93,17 +92,13 @@ namespace ZalneNix.Shared
                     }
                     catch (Exception ex)
                     {
+                        Logger.LogError(ZalneNixConstants.SystemType.Ios, ex);
                     }
                 };
               
                 var uri = new Uri(urlToDownload);
 
-                var baseDownloadPath = DownloadPath;
-                var fileKnownFileName = fileName;
-                string destinationPath = Path.Combine(baseDownloadPath, fileKnownFileName);
-                // destinationPath goes in as the user state token only; the file itself is written
-                // by the completed handler.
-                webClient.DownloadDataAsync(uri, destinationPath);
+                await webClient.DownloadDataTaskAsync(uri);
             }
             catch (Exception ex)
             {

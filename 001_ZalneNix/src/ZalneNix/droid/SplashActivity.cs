@@ -139,6 +139,7 @@ namespace ZalneNix.droid
             intent.PutExtra("deeplinkurl", deepLinkURL);
 
             this.StartActivity(intent);
+            Finish();
             Logger.LogInfo(this, "Spash");
 
         }

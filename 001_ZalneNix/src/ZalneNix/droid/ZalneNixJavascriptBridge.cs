@@ -244,7 +244,7 @@ namespace ZalneNix.droid
         {
             if (base64PDf.StartsWith("data:application/pdf"))
             {
-                System.String time = System.DateTime.Now.ToString("HH:mm:ss tt");
+                System.String time = System.DateTime.Now.ToString("yyyyMMdd_HHmmss");
 
                 _fileDownloadedNameAndExtension = "/PeltaLio_Servicenow" + time + "_.pdf";
                 File file;

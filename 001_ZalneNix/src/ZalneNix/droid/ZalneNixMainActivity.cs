@@ -433,6 +433,7 @@ namespace ZalneNix.droid
            if(inCustomView())
             {
                 hideCustomView();
+                return;
             }
             GoBackBrowser();
         }
@@ -534,7 +535,7 @@ namespace ZalneNix.droid
             }
         }
 
-        public void Stop()
+        protected override void OnStop()
         {
             unRegisterNetworkChange();
             base.OnStop();
@@ -554,6 +555,10 @@ namespace ZalneNix.droid
                     {
                         isLocationPermissionCancelled = true;
                         Helper.sendNoLocation(this, _webview);
+                    }
+                    if (requestCode == 215)
+                    {
+                        mUploadMessage.OnReceiveValue(null);
                     }
 
                     // Should we show an explanation?
@@ -774,7 +779,7 @@ namespace ZalneNix.droid
 
             if (fileUri != null)
             {
-                outState.PutString("cameraImageUri", fileUri.Path.ToString());
+                outState.PutString("cameraImageUri", fileUri.ToString());
             }
         }
 

@@ -219,8 +219,6 @@ namespace ZalneNix.droid
                 this.customViewContainer.Visibility = ViewStates.Visible;
                 this.customViewContainer.AddView(view);
                 this.customViewCallback = callback;
-                // This reports the view as hidden right after showing it.
-                callback.OnCustomViewHidden();
             }
             catch (Exception ex)
             {

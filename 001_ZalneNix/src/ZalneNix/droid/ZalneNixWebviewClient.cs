@@ -770,9 +770,10 @@ namespace ZalneNix.droid
                     Intent intent = new Intent();
                     intent.SetAction(Intent.ActionView);
                     Uri uri = Uri.FromFile(new Java.IO.File(filePath));
-                    // The file is always handed over as application/msword, and the catch assumes
-                    // a failure means no app can open it.
-                    intent.SetDataAndType(uri, "application/msword");
+                    // The file is handed over with its extension's type (application/msword when
+                    // unknown), and the catch assumes a failure means no app can open it.
+                    string mimeType = MimeTypeMap.Singleton.GetMimeTypeFromExtension(System.IO.Path.GetExtension(filePath).TrimStart('.').ToLower());
+                    intent.SetDataAndType(uri, string.IsNullOrEmpty(mimeType) ? "application/msword" : mimeType);
                     intent.SetFlags(ActivityFlags.ClearTop);
                     currentActivity.StartActivity(intent);
                 }

@@ -24,12 +24,12 @@ namespace UrbanAirship.Push.Notifications
 
         public int Color { get; set; }
 
-        /// <summary>The settings by the names of the app's resources, e.g. "small icon notification_icon, ...".</summary>
+        /// <summary>The icons by the names of the app's resources, the colour as ARGB, e.g. "small icon notification_icon, ..., color #FFC9001C".</summary>
         public override string ToString()
         {
             return "small icon " + (Device.ResourceName("Drawable", SmallIconId) ?? SmallIconId.ToString())
                 + ", large icon " + (Device.ResourceName("Mipmap", LargeIcon) ?? Device.ResourceName("Drawable", LargeIcon) ?? LargeIcon.ToString())
-                + ", color " + (Device.ResourceName("Color", Color) ?? Color.ToString());
+                + ", color #" + Color.ToString("X8");
         }
     }
 }

@@ -155,7 +155,7 @@ namespace ZalneNix.droid.Views
             {
                 if ((int)Build.VERSION.SdkInt >= 19)
                 {
-                    WebView.SetWebContentsDebuggingEnabled(true);
+                    WebView.SetWebContentsDebuggingEnabled((ApplicationInfo.Flags & ApplicationInfoFlags.Debuggable) != 0);
                 }
             }
             catch (System.Exception ex)

@@ -1,5 +1,6 @@
 // Stand-in for the Google Play services API client (Android.Gms.Common.Apis.Api, GoogleApiClient and
-// its Builder): a client for the APIs added to it; connecting prints "[gms] connect API...".
+// its Builder): a client for the APIs added to it; connecting prints "[gms] connect API...", disconnecting
+// "[gms] disconnect API...".
 using System.Collections.Generic;
 using Android.Content;
 using Stubs;
@@ -28,6 +29,11 @@ namespace Android.Gms.Common.Apis
         public void Connect()
         {
             Device.Event("gms", "connect " + string.Join(", ", apis.ConvertAll(a => a.Name)));
+        }
+
+        public void Disconnect()
+        {
+            Device.Event("gms", "disconnect " + string.Join(", ", apis.ConvertAll(a => a.Name)));
         }
 
         public class Builder : Java.Lang.Object
