@@ -1,7 +1,7 @@
 // The binding library's example: parses a payload in a data format through the binding (Parser, ParserResult,
 // Field) and prints its fields, then prints the system figures (SbSystemUtils) for a folder.
 //
-//   dotnet run --project 002_Com/example -- FORMAT PAYLOAD [FOLDER]
+//   dotnet run --project Com/example -- FORMAT PAYLOAD [FOLDER]
 //
 // FORMAT is gs1ai, hibc or dlid. In PAYLOAD, <GS>, <RS>, <LF>, <CR> and \xHH stand for those control
 // characters (GS1's group separator 0x1D, the driver licence's separators), which a shell can't pass easily.
