@@ -16,16 +16,16 @@ namespace ObmeRen
         static GoogleAnalytics GAInstance;
         static FirebaseAnalytics FAInstance;
         static Android.Gms.Analytics.Tracker GATracker;
-        static GoogleAnalyticsHelper googAnalyticsleHelper;
+        static GoogleAnalyticsHelper googleAnalyticsHelper;
 
         public GoogleAnalyticsHelper() { }
 
         public static GoogleAnalyticsHelper GetInstance()
         {
-            if (googAnalyticsleHelper == null)
-                googAnalyticsleHelper = new GoogleAnalyticsHelper();
+            if (googleAnalyticsHelper == null)
+                googleAnalyticsHelper = new GoogleAnalyticsHelper();
 
-            return googAnalyticsleHelper;
+            return googleAnalyticsHelper;
         }
 
         public void Initialize(Context AppContext)

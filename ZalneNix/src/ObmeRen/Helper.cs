@@ -139,7 +139,7 @@ namespace ObmeRen
 
         public bool isOculusScan(string url)
         {
-            return url.ToLower().Contains(ZalneNixConstants.OcculusBarcodeResponseKey);
+            return url.ToLower().Contains(ZalneNixConstants.OculusBarcodeResponseKey);
         }
 
         public bool isQuickOrderScan(string url)
@@ -575,7 +575,7 @@ namespace ObmeRen
         {
             try
             {
-                RemerberMeEnabled rememberMeEnabled = new RemerberMeEnabled { userName = userName, rememberme = rememberme };
+                RememberMeEnabled rememberMeEnabled = new RememberMeEnabled { userName = userName, rememberme = rememberme };
                 ISharedPreferencesEditor editor = GetPreferences(context).Edit();
                 editor.PutString(context.GetString(Resource.String.rememberme), JsonConvert.SerializeObject(rememberMeEnabled));
                 editor.Commit();
@@ -766,7 +766,7 @@ namespace ObmeRen
                 }
                 else if (requestCode == ZalneNixWebviewClient.BarcodeOculusScanRequestCodeSer || requestCode == ZalneNixWebviewClient.BarcodeOculusScanRequestCodeCat)
                 {
-                    string elementId = requestCode == ZalneNixWebviewClient.BarcodeOculusScanRequestCodeCat ? ZalneNixConstants.BarcodeScanOculusCatCUrrID : ZalneNixConstants.BarcodeScanOculusSerCurrID;
+                    string elementId = requestCode == ZalneNixWebviewClient.BarcodeOculusScanRequestCodeCat ? ZalneNixConstants.BarcodeScanOculusCatCurrID : ZalneNixConstants.BarcodeScanOculusSerCurrID;
                     urlToLoad = "javascript:(function(){var field=document.getElementById(" + JsonConvert.SerializeObject(elementId) + ");if(field){field.value=" + JsonConvert.SerializeObject(code) + ";field.dispatchEvent(new Event('change'));}})()";
                 }
                 else if (IsOEM)
@@ -856,7 +856,7 @@ namespace ObmeRen
         /// With a signed-in user and a push channel, posts the device's push details to the
         /// portal's push service, off the UI thread, with a token from the same host.
         /// </summary>
-        public void PublishNotificationDetailsToHyrbis(Context context)
+        public void PublishNotificationDetailsToHybris(Context context)
         {
             try
             {

@@ -5,7 +5,7 @@ namespace ObmeRen
         void showWebview();
         void showLoading();
         void hideLoading();
-        void showZoomeView();
+        void showZoomView();
         void showLoggingInView(AutoLoginType autologin);
     }
 }

@@ -152,15 +152,15 @@ namespace ObmeRen
                     {
                         // Fine is tried first, and coarse only when fine has no cached fix. Every
                         // provider tried stays registered for updates.
-                        if (GetLastKnownLoaction(locationProviderFine) == null)
+                        if (GetLastKnownLocation(locationProviderFine) == null)
                         {
-                            GetLastKnownLoaction(locationProviderCoarse);
+                            GetLastKnownLocation(locationProviderCoarse);
                         }
 
                     }
                     else
                     {
-                        GetLastKnownLoaction(locationProviderCoarse);
+                        GetLastKnownLocation(locationProviderCoarse);
                     }
                     Logger.LogInfo(currentActivity," ****---------*****Location Listener Started * ***---------*****");
                 });
@@ -175,7 +175,7 @@ namespace ObmeRen
           
         }
    
-        Location GetLastKnownLoaction(string locationProvider)
+        Location GetLastKnownLocation(string locationProvider)
         {
             // Registering before reading the cache means a fresh fix still arrives when none is
             // cached. A minimum time and distance of 0 accept every update.

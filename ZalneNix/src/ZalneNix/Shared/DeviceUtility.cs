@@ -70,10 +70,10 @@ namespace ZalneNix.Shared
                 // The first two parts are compared as whole numbers, major then minor, so "1.10"
                 // ranks above "1.9"; a missing minor counts as 0. A failed parse falls to the catch
                 // and returns None.
-                var current2 = new Version(Convert.ToInt32(current[0]), current.Length > 1 ? Convert.ToInt32(current[1]) : 0);
-                var recent2 = new Version(Convert.ToInt32(recent[0]), recent.Length > 1 ? Convert.ToInt32(recent[1]) : 0);
+                var currentMajorMinor = new Version(Convert.ToInt32(current[0]), current.Length > 1 ? Convert.ToInt32(current[1]) : 0);
+                var recentMajorMinor = new Version(Convert.ToInt32(recent[0]), recent.Length > 1 ? Convert.ToInt32(recent[1]) : 0);
 
-                if (current2 < recent2)
+                if (currentMajorMinor < recentMajorMinor)
                 {
                     if (isCriticalUpdate)
                         return UpdateType.Critical;
@@ -81,7 +81,7 @@ namespace ZalneNix.Shared
                         return UpdateType.NonCritical;
                 }
 
-                else if (current2.Equals(recent2))
+                else if (currentMajorMinor.Equals(recentMajorMinor))
                 {
                     // With equal major.minor, the third part decides; a missing one counts as 0,
                     // so "2.3" equals "2.3.0".

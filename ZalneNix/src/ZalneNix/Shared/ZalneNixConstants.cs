@@ -61,14 +61,14 @@ namespace ZalneNix.Shared
             /// <summary>
             /// Also matched in lower case in WhatToDoWithUrl.
             /// </summary>
-            public const string OcculusBarcodeResponseKey = "scanocs_";
+            public const string OculusBarcodeResponseKey = "scanocs_";
 
             /// <summary>
             /// Static rather than const, so these element ids can be reassigned at run time.
             /// </summary>
             public static string BarcodeScanOculusSerCurrID = "edit-lead_installed-equipment-serial0";
 
-            public static string BarcodeScanOculusCatCUrrID = "edit-lead_installed-equipment-catalog0";
+            public static string BarcodeScanOculusCatCurrID = "edit-lead_installed-equipment-catalog0";
 
             /// <summary>
             /// Outcome of WhatToDoWithUrl; the numeric values are explicit, so keep them stable if
@@ -112,7 +112,7 @@ namespace ZalneNix.Shared
             }
             public const string Push_Hybris_Api = "/lennoxrestwebservices/v2/lennoxpro/pushservice/update-device";
 
-            public const string Updat_Notification_Hybris_Api = "/rest/v2/lennoxpro/pushservice/update-notification";
+            public const string Update_Notification_Hybris_Api = "/rest/v2/lennoxpro/pushservice/update-notification";
 
             public const string OAuthApi = "/lennoxrestwebservices/oauth/token?client_id=YOUR_CLIENT_ID&client_secret=YOUR_CLIENT_SECRET&grant_type=password&username=oauthuser@mail.example&password=YOUR_PASSWORD";
 

@@ -253,8 +253,8 @@ namespace ZalneNix.droid
                     var pdfAsBytes = System.Convert.FromBase64String(base64PDf.Replace("data:application/pdf;base64,", ""));
                      
                     RuntimePermissionUtil runtimePermissionUtil = new RuntimePermissionUtil(context);
-                    var isRressAccepted = runtimePermissionUtil.RequestStoragePermissions();
-                    if (isRressAccepted != AskRuntimePermission.permissionAsking)
+                    var storagePermission = runtimePermissionUtil.RequestStoragePermissions();
+                    if (storagePermission != AskRuntimePermission.permissionAsking)
                     {
                         var os = new Java.IO.FileOutputStream(file, false);
                         os.Write(pdfAsBytes);

@@ -305,7 +305,7 @@ namespace ZalneNix.droid
                     _webview.ClearCache(true);
 
                 EnableDebug();
-                EnabledStroage();
+                EnableStorage();
                 EnableViewPort();
                 EnableCache();
 
@@ -397,7 +397,7 @@ namespace ZalneNix.droid
             }
         }
 
-        void EnabledStroage()
+        void EnableStorage()
         {
             try {
                 _webview.Settings.DomStorageEnabled = true;
@@ -482,7 +482,7 @@ namespace ZalneNix.droid
             IntentFilter filter = new IntentFilter();
             filter.AddAction("channel_updated");
             LocalBroadcastManager.GetInstance(this).RegisterReceiver(channelIdUpdateReceiver, filter);
-            _helper.PublishNotificationDetailsToHyrbis(this);
+            _helper.PublishNotificationDetailsToHybris(this);
             LogWebviewVersion();
         }
 
@@ -635,7 +635,7 @@ namespace ZalneNix.droid
             }
         }
 
-        public void showZoomeView()
+        public void showZoomView()
         {
         }
 

@@ -389,10 +389,10 @@ namespace ZalneNix.droid
                     _helper.openUrlInABrowser(url);
                     return true;
                 }
-                bool isOcculusDoc;
+                bool showIndicator;
                 string urlclean = @"" + url.ToString();
 
-                var UrlRedirectTo = UrlDecisionHelper.WhatToDoWithUrl(urlclean.Replace("?_ga=1.161274301.1234238011.1471348738", ""), out isOcculusDoc);
+                var UrlRedirectTo = UrlDecisionHelper.WhatToDoWithUrl(urlclean.Replace("?_ga=1.161274301.1234238011.1471348738", ""), out showIndicator);
                 switch (UrlRedirectTo)
                 {
 
@@ -428,7 +428,7 @@ namespace ZalneNix.droid
         }
         private void downloadInitial(string url, WebView view)
         {
-            var isOcculusDoc = false;
+            var isOculusDoc = false;
             try
             {
                 var embedded_url = url;
@@ -440,18 +440,18 @@ namespace ZalneNix.droid
                 }
                 ObmeRen.Logger.LogInfo(currentActivity, "Its PDF!!. Started Downloading the Pdf File, Path :" + _fileDownloadedNameAndExtension);
 
-                isOcculusDoc = false;
+                isOculusDoc = false;
                 // Proposal-tool and installation report downloads keep their query string in the
                 // request URL; other documents are fetched without it.
                 if (url.ToLower().Contains("proposal-tool") || url.Contains("InstallationReportExternal"))
                 {
                     _fileToDownload = url;
-                    isOcculusDoc = true;
+                    isOculusDoc = true;
                 }
                 else
                 {
                     _fileToDownload = embedded_url;
-                    isOcculusDoc = true;
+                    isOculusDoc = true;
                 }
                 // The name is the last path segment with "%20", "-" and any character outside
                 // letters, digits, underscore, dot and space removed, e.g. My%20File-v2.pdf
@@ -475,7 +475,7 @@ namespace ZalneNix.droid
                 // freeze the page.
                 new System.Threading.Thread(new System.Threading.ThreadStart(() =>
                 {
-                    StartIntent(view, isOcculusDoc);
+                    StartIntent(view, isOculusDoc);
                 })).Start();
 
             }
@@ -603,19 +603,19 @@ namespace ZalneNix.droid
                     _helper.tempLastVisitedUrl = string.Empty;
                 }
             }
-            _helper.PublishNotificationDetailsToHyrbis(currentActivity);
+            _helper.PublishNotificationDetailsToHybris(currentActivity);
             // The nearest-lead call runs off the UI thread and only once a location is ready.
             Task.Run(async () =>
             {
                 if (Helper.isLocationReadyToPublish)
                 {
                     var credential = _helper.getCredential();
-                    string hyrbisDomain = _helper.ZalneNixHomeUrl;
-                    if (hyrbisDomain[hyrbisDomain.Length - 1] == '/')
+                    string hybrisDomain = _helper.ZalneNixHomeUrl;
+                    if (hybrisDomain[hybrisDomain.Length - 1] == '/')
                     {
-                        hyrbisDomain = hyrbisDomain.Substring(0, hyrbisDomain.Length - 1);
+                        hybrisDomain = hybrisDomain.Substring(0, hybrisDomain.Length - 1);
                     }
-                    await WebConnector.NearestLead(credential.userName, Helper.currentLat, Helper.currentLong, hyrbisDomain);
+                    await WebConnector.NearestLead(credential.userName, Helper.currentLat, Helper.currentLong, hybrisDomain);
                 }
             });
         }
@@ -641,12 +641,12 @@ namespace ZalneNix.droid
             ScannerOptionPopup popup = new ScannerOptionPopup(activity);
             popup.show(x, y);
         }
-        public void StartIntent(WebView _webview, bool isItOcculusDoc)
+        public void StartIntent(WebView _webview, bool isItOculusDoc)
         {
-            StartDownloadHandler(_webview, EventArgs.Empty, isItOcculusDoc);
+            StartDownloadHandler(_webview, EventArgs.Empty, isItOculusDoc);
         }
 
-        private void StartDownloadHandler(object sender, EventArgs e, bool isItOcculusDoc)
+        private void StartDownloadHandler(object sender, EventArgs e, bool isItOculusDoc)
         {
             try
             {
@@ -717,7 +717,7 @@ namespace ZalneNix.droid
                 {
                     hideDownloadingLoader();
                 });
-                if (isItOcculusDoc)
+                if (isItOculusDoc)
                 {
                     // The viewer is chosen from the URL-derived name, not from the name the server
                     // sent, so a server-renamed file follows the URL's extension.

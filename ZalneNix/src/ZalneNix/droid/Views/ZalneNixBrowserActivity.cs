@@ -107,7 +107,7 @@ namespace ZalneNix.droid.Views
                     _browserView.SetLayerType(LayerType.Software, null);
 
                     EnableDebug();
-                    EnabledStroage();
+                    EnableStorage();
                     EnableViewPort();
                     EnableCache();
 
@@ -164,7 +164,7 @@ namespace ZalneNix.droid.Views
             }
         }
 
-        private void EnabledStroage()
+        private void EnableStorage()
         {
             try
             {
@@ -259,7 +259,7 @@ namespace ZalneNix.droid.Views
 
         }
 
-        public void showZoomeView()
+        public void showZoomView()
         {
                     
         }
