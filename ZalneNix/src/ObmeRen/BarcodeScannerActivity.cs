@@ -97,8 +97,7 @@ namespace ObmeRen
                     if (showRationale == false)
                         {
                             Android.Util.Log.Error("RequestPermission", "showRationale False");
-                            var runtimePermissionUtil = new RuntimePermissionUtil(this);
-                            string message = $"Allow ZalneNix to access Camera to scan the barcode";
+                            string message = "Allow ZalneNix to access Camera to scan the barcode";
                             requestpermission.ShowRequestPermissionDialog(typeOfPermission, PermissionPopupType.goToSettings, permissions, "ZalneNix", message);
                         }
                         else

@@ -20,7 +20,7 @@ namespace ObmeRen
     {
         readonly Context _context;
         readonly string LINE_SEPARATOR = "\n";
-        readonly string sdCardPath = (string)Android.OS.Environment.ExternalStorageDirectory.Path;
+        readonly string sdCardPath = Android.OS.Environment.ExternalStorageDirectory.Path;
 
         public DroidExceptionHandler(Context context)
         {

@@ -95,7 +95,7 @@ namespace ObmeRen
         /// and keys and values go in item_name and content as parallel lists, so key i pairs with
         /// value i.
         /// </summary>
-        public void LogEvent(string eventId, System.Collections.Generic.Dictionary<string, string> parameters)
+        public void LogEvent(string eventId, Dictionary<string, string> parameters)
         {
             if (parameters == null)
             {

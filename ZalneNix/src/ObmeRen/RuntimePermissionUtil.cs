@@ -67,8 +67,7 @@ namespace ObmeRen
                 if (ContextCompat.CheckSelfPermission(currentActivity, Android.Manifest.Permission.AccessCoarseLocation) != (int)Android.Content.PM.Permission.Granted)
                 {
                     currentActivity.RunOnUiThread(()=> { 
-                    // Code 1 here equals LocationRequestCode.
-                    currentActivity.RequestPermissions(LocationPermission, 1); });
+                    currentActivity.RequestPermissions(LocationPermission, LocationRequestCode); });
                     return AskRuntimePermission.permissionAsking;
                 }
                 else

@@ -42,13 +42,9 @@ namespace ZalneNix.Shared
                     return UpdateType.None;
                 }
 
-                string isUpdateIsEnabled = string.Empty;
-                string isCritical = string.Empty;
-                string appVersion = string.Empty;
-
-                isUpdateIsEnabled = arrayStr[0];
-                isCritical = arrayStr[1];
-                appVersion = arrayStr[2];
+                string isUpdateIsEnabled = arrayStr[0];
+                string isCritical = arrayStr[1];
+                string appVersion = arrayStr[2];
 
                 // "on"/"off" are mapped to "true"/"false" so Convert.ToBoolean accepts either
                 // form, case-insensitively.

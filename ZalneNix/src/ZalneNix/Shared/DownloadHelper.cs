@@ -78,15 +78,12 @@ namespace ZalneNix.Shared
                 // Runs when the transfer ends and writes the file into this call's downloadPath.
                 webClient.DownloadDataCompleted += (s, e) =>
                 {
-                    Task.Yield();
                     try
                     {
                         //Create the file here.
                         byte[] bytes = e.Result;
 
-                        var baseDownloadPath = downloadPath;
-                        var fileKnownFileName = fileName;
-                        string destinationPath = Path.Combine(baseDownloadPath, fileKnownFileName);
+                        string destinationPath = Path.Combine(downloadPath, fileName);
                         receivedBytes = e.Result.Length;
                         File.WriteAllBytes(destinationPath, bytes);
                     }
@@ -136,9 +133,8 @@ namespace ZalneNix.Shared
         public static void RemoveAllDocuments(string downloadPath)
         {
             DownloadPath = downloadPath;
-            string rootDirectory = DownloadPath;
             // Create a reference to the current directory.
-            DirectoryInfo di = new DirectoryInfo(rootDirectory);
+            DirectoryInfo di = new DirectoryInfo(DownloadPath);
 
             // Find all files in the current directory.
             FileInfo[] currentFiles = di.GetFiles();

@@ -28,11 +28,11 @@ namespace ZalneNix.droid
                 catch (Exception)
                 {
                 }
-            };
+            }
             void hideLoader()
             {
                 _IwebviewclientToActivity.hideLoading();
-            };
+            }
             try
             {
                 showLoader("Loading..");

@@ -247,9 +247,7 @@ namespace ZalneNix.droid
                 System.String time = System.DateTime.Now.ToString("yyyyMMdd_HHmmss");
 
                 _fileDownloadedNameAndExtension = "/PeltaLio_Servicenow" + time + "_.pdf";
-                File file;
-              
-                    file = new File(Environment.GetExternalStoragePublicDirectory(Environment.DirectoryDownloads) + _fileDownloadedNameAndExtension);
+                    File file = new File(Environment.GetExternalStoragePublicDirectory(Environment.DirectoryDownloads) + _fileDownloadedNameAndExtension);
                     var pdfAsBytes = System.Convert.FromBase64String(base64PDf.Replace("data:application/pdf;base64,", ""));
                      
                     RuntimePermissionUtil runtimePermissionUtil = new RuntimePermissionUtil(context);

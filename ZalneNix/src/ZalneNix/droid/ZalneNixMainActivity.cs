@@ -9,6 +9,7 @@ using Android.Webkit;
 using Android.Widget;
 using ObmeRen;
 using Xamarin.Essentials;
+using ZalneNix.Shared;
 using ActivityCompat = Android.Support.V4.App.ActivityCompat;
 using WebSettings = Android.Webkit.WebSettings;
 using WebView = Android.Webkit.WebView;
@@ -101,13 +102,10 @@ namespace ZalneNix.droid
                         }
                         else
                         {
-                            var dataExtra = data.Extras;
-                            if (mUploadMessage == null) return;
-
                             if (data.Data == null)
                                 results = new Uri[] { fileUri };
                             else
-                                results = (data == null || resultCode != Result.Ok) ? null : new Uri[] { data.Data };
+                                results = new Uri[] { data.Data };
                         }
 
                         if (Build.VERSION.SdkInt > BuildVersionCodes.Kitkat)
@@ -121,7 +119,7 @@ namespace ZalneNix.droid
                         mUploadMessage = null;
 
                         break;
-                    case 928:
+                    case LocationHelper.REQUEST_CHECK_SETTINGS:
                         if (resultCode != Result.Ok)
                         {
                             if (resultCode == Result.Canceled)
@@ -139,8 +137,8 @@ namespace ZalneNix.droid
                     case 213:
                     case 214:
                     case 220:
-                    case 401:
-                    case 402:
+                    case ZalneNixWebviewClient.BarcodeOculusScanRequestCodeSer:
+                    case ZalneNixWebviewClient.BarcodeOculusScanRequestCodeCat:
                         if (resultCode == Result.Ok)
                         {
                             if(data !=null && data.Extras != null && data.Extras.ContainsKey(GetString(Resource.String.Result)))
@@ -166,8 +164,8 @@ namespace ZalneNix.droid
                                         })).Start();
                                         break;
 
-                                    case 401:
-                                    case 402:
+                                    case ZalneNixWebviewClient.BarcodeOculusScanRequestCodeSer:
+                                    case ZalneNixWebviewClient.BarcodeOculusScanRequestCodeCat:
                                         new System.Threading.Thread(new System.Threading.ThreadStart(() => {
                                             _helper.ProcessScan(false, code, this, _webview, false, requestCode);
                                         })).Start();
@@ -280,9 +278,8 @@ namespace ZalneNix.droid
                 }), this,_helper, customViewContainer,_mainFrame,mCustomView,_webview);
                 _webview.SetInitialScale(0);
 
-                string appName = "TelriRa_Mobile_for_Android";
                 string device = _helper.isPhoneorTablet();
-                _webview.Settings.UserAgentString = _webview.Settings.UserAgentString + ";" + appName + "_" + device;//identify native apps vs browser
+                _webview.Settings.UserAgentString = _webview.Settings.UserAgentString + ";" + ZalneNixConstants.AndroidUserAgent + "_" + device;//identify native apps vs browser
                 _webview.Settings.JavaScriptEnabled = true;
                 _webview.Settings.SetSupportMultipleWindows(false);
                 _webview.Settings.AllowFileAccess = true;
@@ -570,7 +567,6 @@ namespace ZalneNix.droid
                     {
                         // user denied flagging
                         Android.Util.Log.Error("RequestPermission", "showRationale False");
-                        RuntimePermissionUtil runtimePermissionUtil = new RuntimePermissionUtil(this);
                     }
                 }
                 else
@@ -587,8 +583,8 @@ namespace ZalneNix.droid
                         case 220:
                             _helper.startScanner(false, true, 0);
                             break;
-                        case 401:
-                        case 402:
+                        case ZalneNixWebviewClient.BarcodeOculusScanRequestCodeSer:
+                        case ZalneNixWebviewClient.BarcodeOculusScanRequestCodeCat:
                             _helper.startScanner(false, false, requestCode);
                             break;
                         case 215:

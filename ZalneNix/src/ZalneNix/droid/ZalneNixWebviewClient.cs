@@ -29,7 +29,7 @@ namespace ZalneNix.droid
         static string _fileDownloadedNameAndExtension;
         Helper _helper;
         DeviceUtility deviceUtility;
-        static string _downloadPath = $"{System.Environment.GetFolderPath(System.Environment.SpecialFolder.ApplicationData)}/{"dowmloads"}";
+        static string _downloadPath = $"{System.Environment.GetFolderPath(System.Environment.SpecialFolder.ApplicationData)}/dowmloads";
         private string lastVisitedUrl;
         ObmeRen.IWebviewclientToActivity _IwebviewclientToActivity;
         private System.Timers.Timer autoLoginTimer;
@@ -68,7 +68,7 @@ namespace ZalneNix.droid
                 // EvaluateJavascript hands back the result as a JSON value, so a string arrives
                 // wrapped in quotes; this drops the first and last character, e.g. "\"a|b\""
                 // becomes a|b.
-                string retValue = Convert.ToString(value.ToString().Substring(1, value.ToString().Length - 2));
+                string retValue = value.ToString().Substring(1, value.ToString().Length - 2);
                 // Only a result containing "|" counts as update information; anything else leaves
                 // isAppUpdateShown false so the check repeats on the next page.
                 if (!string.IsNullOrEmpty(value.ToString())
@@ -390,15 +390,14 @@ namespace ZalneNix.droid
                     return true;
                 }
                 bool showIndicator;
-                string urlclean = @"" + url.ToString();
 
-                var UrlRedirectTo = UrlDecisionHelper.WhatToDoWithUrl(urlclean.Replace("?_ga=1.161274301.1234238011.1471348738", ""), out showIndicator);
+                var UrlRedirectTo = UrlDecisionHelper.WhatToDoWithUrl(url.Replace("?_ga=1.161274301.1234238011.1471348738", ""), out showIndicator);
                 switch (UrlRedirectTo)
                 {
 
 
                     case ZalneNix.Shared.ZalneNixConstants.UrlRedirectTo.DocViewer:
-                        downloadInitial(urlclean, view);
+                        downloadInitial(url, view);
                         break;
                     case ZalneNix.Shared.ZalneNixConstants.UrlRedirectTo.DeviceBrowser:
                         break;
@@ -440,7 +439,6 @@ namespace ZalneNix.droid
                 }
                 ObmeRen.Logger.LogInfo(currentActivity, "Its PDF!!. Started Downloading the Pdf File, Path :" + _fileDownloadedNameAndExtension);
 
-                isOculusDoc = false;
                 // Proposal-tool and installation report downloads keep their query string in the
                 // request URL; other documents are fetched without it.
                 if (url.ToLower().Contains("proposal-tool") || url.Contains("InstallationReportExternal"))
@@ -765,8 +763,6 @@ namespace ZalneNix.droid
             {
                 if (CheckFileExists(filePath, activity))
                 {
-                    var externalFilesDir = currentActivity.GetExternalFilesDir(null);
-
                     Intent intent = new Intent();
                     intent.SetAction(Intent.ActionView);
                     Uri uri = Uri.FromFile(new Java.IO.File(filePath));
@@ -790,10 +786,6 @@ namespace ZalneNix.droid
         }
         private bool CheckFileExists(string fileName, Activity activity)
         {
-            var externalFilesDir = activity.GetExternalFilesDir(null);
-
-            Intent intent = new Intent();
-            intent.SetAction(Intent.ActionView);
             var file = new Java.IO.File(fileName);
             return file.Exists();
         }

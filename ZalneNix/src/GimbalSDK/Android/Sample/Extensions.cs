@@ -21,7 +21,7 @@ namespace GimbalSDK.Android.Sample
             // Millis after the UTC epoch, so 86400000 gives one day later, Kind Utc.
             var start = new DateTime(1970, 1, 1, 0, 0, 0, DateTimeKind.Utc);
 
-            return start.AddMilliseconds((long)unixTimeMillis);
+            return start.AddMilliseconds(unixTimeMillis);
         }
     }
 }

@@ -151,9 +151,8 @@ namespace ZalneNix.Shared.Processor
             var result = false;
             try
             {
-            var relativeUrlString = url;
 
-               if(relativeUrlString.Equals(baseURL +"/login"))
+               if(url.Equals(baseURL +"/login"))
 
                     result = true;
             }catch(Exception ex)
@@ -168,9 +167,8 @@ namespace ZalneNix.Shared.Processor
             var result = false;
             try
             { 
-            var relativeUrlString = url;
 
-                if (relativeUrlString.Equals(baseURL +"/signin"))
+                if (url.Equals(baseURL +"/signin"))
 
                     result = true;
             }catch(Exception ex)
@@ -190,9 +188,8 @@ namespace ZalneNix.Shared.Processor
             try
             {
 
-                var relativeUrlString = url;
 
-                if (relativeUrlString.Contains(baseURL + "/login-success"))
+                if (url.Contains(baseURL + "/login-success"))
                     result = true;
             }
             catch (Exception)
@@ -208,9 +205,8 @@ namespace ZalneNix.Shared.Processor
             try
             {
                 
-                var relativeUrlString = url;
 
-                if (relativeUrlString.Contains(baseURL + "/login-failure"))
+                if (url.Contains(baseURL + "/login-failure"))
 
                     result = true;
             }
@@ -227,9 +223,8 @@ namespace ZalneNix.Shared.Processor
             try
             {
                 
-                var relativeUrlString = url;
 
-                if (relativeUrlString.Contains(baseURL + "/?logout=true"))
+                if (url.Contains(baseURL + "/?logout=true"))
 
                     result = true;
             }
@@ -245,9 +240,8 @@ namespace ZalneNix.Shared.Processor
             var result = false;
             try
             {                
-                var relativeUrlString = url;
 
-                if (relativeUrlString.Contains(baseURL + "/?restartSession=true"))
+                if (url.Contains(baseURL + "/?restartSession=true"))
 
                     result = true;
             }

@@ -70,7 +70,7 @@ namespace ZalneNix.droid.Views
             {
                 _mainFrame = (FrameLayout)FindViewById(Resource.Id.newMainFrame);
 
-                if ((_mainFrame != null) && (_mainFrame != null))
+                if (_mainFrame != null)
                 {
                     _helper = new Helper(this);
                     _browserView = (WebView)FindViewById(Resource.Id.activity_browser_webview);
@@ -86,9 +86,8 @@ namespace ZalneNix.droid.Views
                          new RuntimePermissionUtil(this);
                      }, this, this._helper, customViewContainer, _mainFrame, mCustomView, _browserView);
 
-                    string user = "TelriRa_Mobile_for_Android";
                     string phoneType = _helper.isPhoneorTablet();
-                    _browserView.Settings.UserAgentString = _browserView.Settings.UserAgentString + ";" + user + "_" + phoneType;
+                    _browserView.Settings.UserAgentString = _browserView.Settings.UserAgentString + ";" + ZalneNixConstants.AndroidUserAgent + "_" + phoneType;
 
                     _browserView.Settings.JavaScriptEnabled = true;
                     _browserView.Settings.SetSupportMultipleWindows(true);
@@ -97,7 +96,7 @@ namespace ZalneNix.droid.Views
                     _browserView.Settings.BuiltInZoomControls = false;
                     _browserView.Settings.JavaScriptCanOpenWindowsAutomatically = true;
 
-                    _browserView.SetWebChromeClient((WebChromeClient)this.lennoxwebchromeclient);
+                    _browserView.SetWebChromeClient(lennoxwebchromeclient);
                     _browserView.AddJavascriptInterface(new ZalneNixJavascriptBridge(this, _browserView, _helper, this), "ZalneNixJavascriptBridge");
                     _browserViewClient = new ZalneNixBrowserWebviewClient(this, this._helper, this);
                     _browserView.SetWebViewClient(_browserViewClient);
@@ -153,7 +152,7 @@ namespace ZalneNix.droid.Views
         {
             try
             {
-                if ((int)Build.VERSION.SdkInt >= 19)
+                if (Build.VERSION.SdkInt >= BuildVersionCodes.Kitkat)
                 {
                     WebView.SetWebContentsDebuggingEnabled((ApplicationInfo.Flags & ApplicationInfoFlags.Debuggable) != 0);
                 }
@@ -208,7 +207,7 @@ namespace ZalneNix.droid.Views
             _browserView.ScrollbarFadingEnabled = true; // to gain some speed by deactivating scrollbar fade-in
             _browserView.Settings.SetEnableSmoothTransition(true); //smoth transition
 
-            if ((int)Build.VERSION.SdkInt >= 19)
+            if (Build.VERSION.SdkInt >= BuildVersionCodes.Kitkat)
                 _browserView.SetLayerType(LayerType.Hardware, null);
             else
                 _browserView.SetLayerType(LayerType.Software, null);
@@ -225,8 +224,7 @@ namespace ZalneNix.droid.Views
                 }
                 else
                 {
-                    CookieManager cookieManager = CookieManager.Instance;
-                    cookieManager.SetAcceptCookie(true);
+                    CookieManager.Instance.SetAcceptCookie(true);
 
                 }
             }
