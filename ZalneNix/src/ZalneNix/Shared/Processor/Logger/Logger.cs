@@ -1,5 +1,4 @@
 using System;
-using System.Collections;
 using System.Globalization;
 using System.IO;
 using System.Linq;
@@ -67,7 +66,7 @@ namespace ZalneNix.Shared.Processor.Logger
 
 			message += "\n Data:";
 			// With no Data entries, the text ends at "Data:".
-			message = ((IEnumerable)ex.Data.Keys)
+			message = ex.Data.Keys
 		.Cast<object>()
 		.Aggregate(
 			message,
@@ -90,7 +89,7 @@ namespace ZalneNix.Shared.Processor.Logger
 			string message = string.Format("\n  [Inner Exception]\n  Message: {0}\n  Stack: {1}",
 				ex.Message, ex.StackTrace);
 			message += "\n  Data:";
-			return ((IEnumerable)ex.Data.Keys)
+			return ex.Data.Keys
 		.Cast<object>()
 		.Aggregate(
 			message,
